@@ -1,0 +1,30 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
+{
+	// Packet Code List
+	internal enum PACKET_CODE
+	{
+		HELLO_PACKET = 1,
+        CLOSE_CONNECTION_PACKET = 2,
+
+		UPDATE_SCORE_PACKET = 3,
+		UPDATE_SCORE_RES_PACKET = 4,
+
+		RANKING_REQ_PACKET = 5,
+		RANKING_RES_PACKET = 6,
+
+		CREATE_USER_PACKET = 7,
+		CHECK_USER_ID_PACKET = 8,
+
+		EVENTINFO_REQ_PACKET = 9,
+		EVENTINFO_RES_PACKET = 10,
+
+		CASSPOINTLIST_REQ_PACKET = 11,
+		CASSPOINTLIST_RES_PACKET = 12,
+
+		EVENTCONTENT_REQ_PACKET = 13,
+		EVENTCONTENT_RES_PACKET = 14
+	}
+}

@@ -1,0 +1,8 @@
+namespace BrateBex.Foundation.Network
+{
+	interface IFactoryPacket
+	{
+		// abstract function
+		object GetFactoryKey();
+	}
+}
