@@ -5,4 +5,8 @@ namespace BrateBex.Foundation.Network
 		// abstract function
 		object GetFactoryKey();
 	}
+
+	interface ISmartPacket
+	{
+	}
 }

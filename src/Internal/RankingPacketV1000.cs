@@ -772,8 +772,14 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			TcpClient client = (TcpClient)ar.AsyncState;
 			if(client.Client != null)
 			{
-				client.EndConnect(ar);
-				m_eventConnect.Set();
+				try
+				{
+					client.EndConnect(ar);
+					m_eventConnect.Set();
+				}
+				catch (SocketException)
+				{
+				}
 			}
 		}
 

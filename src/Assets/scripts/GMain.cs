@@ -21,6 +21,10 @@ public class GMain : MonoBehaviour
         SCENE_MAX
     };
 
+    public enum PLATFORM_TYPE
+    {
+    };
+
 	public string m_ServerIp = "203.0.113.10";
 	public int m_ServerPort = 9000;
 	public int m_SocketTimeout = 100000;

@@ -69,7 +69,7 @@ namespace BrateBex.Foundation.Network
 			Encode2(n);
 			
 			m_rawBuf.EncodeBuffer(Encoding.Unicode.GetBytes(value));
-			m_signature = ((m_signature << 7) ^ 0xABC7794F) + n;
+			m_signature = ((m_signature << 7) ^ 0xAAC6784E) + n;
 		}
 		public void EncodeBuffer(byte[] value)
 		{

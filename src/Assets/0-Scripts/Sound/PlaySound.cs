@@ -312,7 +312,7 @@ public class PlaySound : MonoBehaviour {
 		}
 	}
 
-	public void PlayToButtonSound(GAME_SND gameSound, bool bLoop)
+	public void PlayToButtonSound(GAME_SND gameSound, bool bLoop = false)
 	{
 		GameObject obj = GameObject.Find("Sound Button");
 

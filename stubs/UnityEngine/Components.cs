@@ -1,0 +1,327 @@
+// Stand-in for the Unity engine (UnityEngine.dll): assets and built-in components. Audio, animation,
+// physics and renderers keep their state only: nothing sounds, moves by itself or is drawn.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+		public int width = 64;
+		public int height = 64;
+		public TextureWrapMode wrapMode;
+	}
+
+	public enum TextureWrapMode { Repeat, Clamp }
+
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+
+	public class AudioClip : Object
+	{
+		public float length;
+	}
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name) { return new Shader() { name = name }; }
+	}
+
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public Shader shader;
+		public Vector2 mainTextureOffset;
+		public Vector2 mainTextureScale = Vector2.one;
+		public Material(Shader shader) { this.shader = shader; }
+		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
+		public void SetColor(string propertyName, Color c) { color = c; }
+		public void SetTexture(string propertyName, Texture t) { mainTexture = t; }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { mainTextureOffset = offset; }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public bool castShadows;
+		public bool receiveShadows;
+		Material m_Material = new Material((Shader)null);
+
+		public Material material { get { return m_Material; } set { m_Material = value; } }
+		public Material sharedMaterial { get { return m_Material; } set { m_Material = value; } }
+		public Material[] materials { get { return new Material[] { m_Material }; } set { if (value.Length > 0) m_Material = value[0]; } }
+
+		internal override Component Copy()
+		{
+			Renderer r = (Renderer)base.Copy();
+			r.m_Material = new Material(m_Material);
+			return r;
+		}
+	}
+
+	public class MeshFilter : Component {}
+
+	public class LineRenderer : Renderer
+	{
+		public Vector3[] positions = new Vector3[2];
+		public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
+		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
+		public void SetWidth(float start, float end) {}
+		public void SetColors(Color start, Color end) {}
+	}
+
+	public class TrailRenderer : Renderer
+	{
+		public float time;
+		public float startWidth;
+		public float endWidth;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1;
+		public float pitch = 1;
+		public bool loop;
+		public bool playOnAwake = true;
+		public bool mute;
+		public bool isPlaying;
+
+		public void Play() { isPlaying = clip != null; }
+		public void Stop() { isPlaying = false; }
+		public void Pause() { isPlaying = false; }
+		public void PlayOneShot(AudioClip clip) {}
+		public void PlayOneShot(AudioClip clip, float volumeScale) {}
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume = 1;
+	}
+
+	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+
+	public class AnimationClip : Object
+	{
+		public float length;
+		public WrapMode wrapMode;
+		public List<AnimationEvent> events = new List<AnimationEvent>();
+		public void AddEvent(AnimationEvent evt) { events.Add(evt); }
+	}
+
+	public class AnimationEvent
+	{
+		public float time;
+		public string functionName;
+		public int intParameter;
+		public float floatParameter;
+		public string stringParameter;
+	}
+
+	public class AnimationState
+	{
+		public string name;
+		public float time;
+		public float speed = 1;
+		public float length;
+		public float weight;
+		public float normalizedTime;
+		public bool enabled;
+		public WrapMode wrapMode;
+		public int layer;
+		public AnimationClip clip = new AnimationClip();
+	}
+
+	// Clips are made on first use by name; they have no length, so a played clip ends at once.
+	public class Animation : Behaviour, IEnumerable
+	{
+		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
+		public WrapMode wrapMode;
+		public AnimationClip clip;
+		public bool playAutomatically = true;
+
+		internal override Component Copy()
+		{
+			Animation a = (Animation)base.Copy();
+			a.m_States = new Dictionary<string, AnimationState>();
+			return a;
+		}
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationState s;
+				if (!m_States.TryGetValue(name, out s))
+				{
+					s = new AnimationState() { name = name };
+					m_States[name] = s;
+				}
+				return s;
+			}
+		}
+
+		public IEnumerator GetEnumerator() { return m_States.Values.GetEnumerator(); }
+
+		public bool isPlaying { get { return false; } }
+		public bool IsPlaying(string name) { return false; }
+		public bool Play() { return true; }
+		public bool Play(string animation) { this[animation].time = 0; return true; }
+		public bool Play(string animation, PlayMode mode) { return Play(animation); }
+		public bool Play(PlayMode mode) { return true; }
+		public void CrossFade(string animation) { Play(animation); }
+		public void CrossFade(string animation, float fadeLength) { Play(animation); }
+		public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
+		public void Stop() {}
+		public void Stop(string name) {}
+		public void Rewind() {}
+		public void Rewind(string name) { this[name].time = 0; }
+		public void Sample() {}
+		public int GetClipCount() { return m_States.Count; }
+		public void AddClip(AnimationClip clip, string newName) { this[newName].clip = new AnimationClip() { name = newName }; }
+		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
+		public void Blend(string animation) {}
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60;
+		public float depth;
+		public float nearClipPlane = 0.3f;
+		public float farClipPlane = 1000;
+		public bool orthographic;
+		public float orthographicSize = 5;
+		public Color backgroundColor;
+		public float fov { get { return fieldOfView; } set { fieldOfView = value; } }
+
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in Engine.Objects())
+				{
+					Camera c = go.GetComponent<Camera>();
+					if (go.active && c != null && c.enabled && go.tag == "MainCamera") return c;
+				}
+				return null;
+			}
+		}
+		public static Camera mainCamera { get { return main; } }
+
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			Vector3 dir = new Vector3((position.x / Screen.width * 2 - 1) * h * Screen.width / Screen.height, (position.y / Screen.height * 2 - 1) * h, 1);
+			return new Ray(transform.position, transform.rotation * dir);
+		}
+
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			Vector3 v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			if (v.z == 0) v.z = 1e-5f;
+			return new Vector3((v.x / v.z / (h * Screen.width / Screen.height) + 1) * 0.5f * Screen.width, (v.y / v.z / h + 1) * 0.5f * Screen.height, v.z);
+		}
+	}
+
+	public class Light : Behaviour
+	{
+		public float intensity = 1;
+		public Color color = Color.white;
+	}
+
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public Vector3 angularVelocity;
+		public float mass = 1;
+		public float drag;
+		public float angularDrag = 0.05f;
+		public bool useGravity = true;
+		public bool isKinematic;
+		public bool freezeRotation;
+		public int solverIterationCount = 6;
+
+		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+		public void AddForce(Vector3 force, ForceMode mode)
+		{
+			if (mode == ForceMode.Impulse) velocity += force / mass;
+			else if (mode == ForceMode.VelocityChange) velocity += force;
+			else if (mode == ForceMode.Acceleration) velocity += force * Time.fixedDeltaTime;
+			else velocity += force / mass * Time.fixedDeltaTime;
+		}
+		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+		public void AddTorque(Vector3 torque) {}
+		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
+		public void WakeUp() {}
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+	}
+
+	public class SphereCollider : Collider
+	{
+		public float radius = 0.5f;
+	}
+
+	public struct ContactPoint
+	{
+		public Vector3 point;
+		public Vector3 normal;
+	}
+
+	public class Collision
+	{
+		public Collider collider;
+		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
+		public Transform transform { get { return collider == null ? null : collider.transform; } }
+		public Vector3 relativeVelocity;
+		public ContactPoint[] contacts = new ContactPoint[0];
+	}
+
+	public struct RaycastHit
+	{
+		public Vector3 point;
+		public Vector3 normal;
+		public float distance;
+		public Collider collider;
+		public Transform transform { get { return collider == null ? null : collider.transform; } }
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
+	}
+}
+
+namespace UnityEngine
+{
+	public struct LayerMask
+	{
+		public int value;
+		public static implicit operator LayerMask(int i) { LayerMask m = new LayerMask(); m.value = i; return m; }
+		public static implicit operator int(LayerMask m) { return m.value; }
+		public static int NameToLayer(string layerName) { return -1; }
+	}
+
+	public class GUITexture : Behaviour
+	{
+		public Texture texture;
+		public Color color = Color.gray;
+		public Rect pixelInset;
+	}
+}

@@ -1,0 +1,186 @@
+// Stand-in for the Unity engine (UnityEngine.dll): immediate-mode GUI. What one OnGUI pass drew is kept for the host.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+	public class Font : Object {}
+
+	public class GUIStyleState
+	{
+		public Color textColor = Color.black;
+		public Texture2D background;
+	}
+
+	public class GUIStyle
+	{
+		public GUIStyleState normal = new GUIStyleState();
+		public GUIStyleState active = new GUIStyleState();
+		public float fixedWidth;
+		public float fixedHeight;
+		public int fontSize;
+		public FontStyle fontStyle;
+		public TextAnchor alignment;
+		public Font font;
+		public bool wordWrap;
+		public GUIStyle() {}
+		public GUIStyle(GUIStyle other) { normal.textColor = other.normal.textColor; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; }
+	}
+
+	public class GUISkin : Object
+	{
+		public GUIStyle label = new GUIStyle();
+		public GUIStyle button = new GUIStyle();
+		public GUIStyle textField = new GUIStyle();
+		public GUIStyle box = new GUIStyle();
+	}
+
+	public class GUIContent
+	{
+		public string text;
+		public Texture image;
+		public GUIContent(string text) { this.text = text; }
+		public GUIContent(Texture image) { this.image = image; }
+	}
+
+	public static class GUI
+	{
+		// One thing drawn: its kind (texture, label, field), the texture's name or the text, its rect in screen pixels.
+		public struct Drawn
+		{
+			public string kind;
+			public string text;
+			public Rect rect;
+			public override string ToString()
+			{
+				return string.Format("{0}: {1} {2} {3} {4} {5}", kind, text, Mathf.RoundToInt(rect.x), Mathf.RoundToInt(rect.y), Mathf.RoundToInt(rect.width), Mathf.RoundToInt(rect.height));
+			}
+		}
+
+		static List<Drawn> s_Pass = new List<Drawn>();
+		public static List<Drawn> drawn = new List<Drawn>();
+		static Vector2 s_vFocus = new Vector2(-1, -1);
+		static string s_strTyped;
+
+		public static Matrix4x4 matrix = Matrix4x4.identity;
+		public static Color color = Color.white;
+		public static Color contentColor = Color.white;
+		public static Color backgroundColor = Color.white;
+		public static GUISkin skin = new GUISkin();
+		public static int depth;
+		public static bool enabled = true;
+
+		internal static void Reset()
+		{
+			s_Pass = new List<Drawn>();
+			drawn = new List<Drawn>();
+			s_vFocus = new Vector2(-1, -1);
+			s_strTyped = null;
+		}
+
+		internal static void BeginPass()
+		{
+			s_Pass = new List<Drawn>();
+			drawn = s_Pass;
+			matrix = Matrix4x4.identity;
+			color = Color.white;
+			if (Input.GetMouseButtonDown(0)) s_vFocus = Pointer();
+		}
+
+		// Text typed by the host into the focused field.
+		public static void Type(string text) { s_strTyped = (s_strTyped ?? "") + text; }
+
+		static Vector2 Pointer() { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); }
+
+		internal static Rect ToScreen(Rect rc)
+		{
+			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(rc.x, rc.y, 0));
+			Vector3 b = matrix.MultiplyPoint3x4(new Vector3(rc.xMax, rc.yMax, 0));
+			return new Rect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
+		}
+
+		internal static void Record(string kind, string text, Rect rc)
+		{
+			Drawn d = new Drawn();
+			d.kind = kind;
+			d.text = text;
+			d.rect = ToScreen(rc);
+			s_Pass.Add(d);
+		}
+
+		public static void DrawTexture(Rect position, Texture image) { DrawTexture(position, image, ScaleMode.StretchToFill); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image, scaleMode, true); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { DrawTexture(position, image, scaleMode, alphaBlend, 0); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
+		{
+			if (image != null) Record("texture", image.name, position);
+		}
+
+		public static void Label(Rect position, string text) { Record("label", text, position); }
+		public static void Label(Rect position, string text, GUIStyle style) { Record("label", text, position); }
+		public static void Label(Rect position, Texture image) { DrawTexture(position, image); }
+		public static void Box(Rect position, string text) { Record("label", text, position); }
+
+		public static bool Button(Rect position, string text) { return Button(position, text, skin.button); }
+		public static bool Button(Rect position, Texture image) { return Button(position, image, skin.button); }
+		public static bool Button(Rect position, Texture image, GUIStyle style) { DrawTexture(position, image); return Released(position); }
+		public static bool Button(Rect position, string text, GUIStyle style) { Record("label", text, position); return Released(position); }
+
+		static bool Released(Rect position)
+		{
+			return Input.GetMouseButtonUp(0) && ToScreen(position).Contains(Pointer());
+		}
+
+		public static string TextField(Rect position, string text) { return TextField(position, text, -1, skin.textField); }
+		public static string TextField(Rect position, string text, int maxLength) { return TextField(position, text, maxLength, skin.textField); }
+		public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text, -1, style); }
+		public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
+		{
+			if (s_strTyped != null && ToScreen(position).Contains(s_vFocus))
+			{
+				text = (text ?? "") + s_strTyped;
+				s_strTyped = null;
+				if (maxLength >= 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
+			}
+			Record("field", text, position);
+			return text;
+		}
+	}
+
+	public enum EventType { MouseDown, MouseUp, MouseDrag, KeyDown, KeyUp, Repaint, Layout }
+
+	// OnGUI runs once a frame here, as its repaint.
+	public class Event
+	{
+		public EventType type = EventType.Repaint;
+		public static Event current = new Event();
+	}
+
+	public static class GUIUtility
+	{
+		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivotPoint)
+		{
+			Vector3 pivot = new Vector3(pivotPoint.x, pivotPoint.y, 0);
+			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, new Vector3(scale.x, scale.y, 1)) * Matrix4x4.TRS(-pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
+		}
+
+		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
+		{
+			Vector3 pivot = new Vector3(pivotPoint.x, pivotPoint.y, 0);
+			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.Euler(0, 0, angle), Vector3.one) * Matrix4x4.TRS(-pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
+		}
+	}
+
+	public static class Graphics
+	{
+		public static void DrawTexture(Rect screenRect, Texture texture) { GUI.DrawTexture(screenRect, texture); }
+		public static void DrawTexture(Rect screenRect, Texture texture, Material mat) { GUI.DrawTexture(screenRect, texture); }
+		public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
+		{
+			GUI.DrawTexture(screenRect, texture);
+		}
+	}
+}
