@@ -43,6 +43,7 @@ public static class Host
 				break;
 			case "key":
 				Input.PressKey(args[1]);
+				if (args[1] == "backspace") GUI.Type("\b");
 				Engine.Frame();
 				break;
 			case "type":

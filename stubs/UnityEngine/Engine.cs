@@ -59,7 +59,8 @@ namespace UnityEngine
 		internal static void Report(Exception e)
 		{
 			Console.WriteLine(e.GetType().Name + ": " + e.Message);
-			Console.WriteLine(e.StackTrace);
+			foreach (string line in (e.StackTrace ?? "").Split('\n'))
+				if (!line.Contains("System.Reflection") && !line.Contains("InvokeStub_") && !line.Contains("UnityEngine.")) Console.WriteLine(line.TrimEnd());
 		}
 
 		internal static void Awake(Component c)

@@ -90,7 +90,7 @@ namespace UnityEngine
 			if (Input.GetMouseButtonDown(0)) s_vFocus = Pointer();
 		}
 
-		// Text typed by the host into the focused field.
+		// Text typed by the host into the focused field; '\b' deletes a character.
 		public static void Type(string text) { s_strTyped = (s_strTyped ?? "") + text; }
 
 		static Vector2 Pointer() { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); }
@@ -127,7 +127,12 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text) { return Button(position, text, skin.button); }
 		public static bool Button(Rect position, Texture image) { return Button(position, image, skin.button); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { DrawTexture(position, image); return Released(position); }
-		public static bool Button(Rect position, string text, GUIStyle style) { Record("label", text, position); return Released(position); }
+		public static bool Button(Rect position, string text, GUIStyle style)
+		{
+			if (style.normal.background != null) DrawTexture(position, style.normal.background);
+			if (text.Length > 0 || style.normal.background == null) Record("label", text, position);
+			return Released(position);
+		}
 
 		static bool Released(Rect position)
 		{
@@ -141,7 +146,8 @@ namespace UnityEngine
 		{
 			if (s_strTyped != null && ToScreen(position).Contains(s_vFocus))
 			{
-				text = (text ?? "") + s_strTyped;
+				foreach (char ch in s_strTyped)
+					text = ch != '\b' ? (text ?? "") + ch : string.IsNullOrEmpty(text) ? text : text.Substring(0, text.Length - 1);
 				s_strTyped = null;
 				if (maxLength >= 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
 			}

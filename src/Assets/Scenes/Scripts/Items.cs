@@ -275,7 +275,9 @@ public class ItemsUI : MonoBehaviour
 					sndPlay.PlayToSound(PlaySound.GAME_SND.SND_UI_MENU_DOWN);
 					m_CardLlist[m_iDeleteOn].bShow = false;
 					m_bShowDeletePopup = false;
-					GMain.GetInstance().UsedCardDelete (m_iDeleteOn, -1);
+					int iListIndex = 0;
+					for(int loop=0; loop<m_iDeleteOn; loop++) if(m_CardLlist[loop].bShow) iListIndex++;
+					GMain.GetInstance().UsedCardDelete (iListIndex, -1);
 					m_iDeleteOn				   = -1;
 				}
 				else if (m_bCancelBTClicked == true && m_rcCancel.Contains(v2Mouse))
