@@ -1,0 +1,80 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class CharacterSelectTests
+{
+	static GMain Enter()
+	{
+		Game.Run("click 790 260", "wait 3");
+		Assert.Equal("CharacterSelect", Game.Scene);
+		return GMain.GetInstance();
+	}
+
+	[Fact]
+	public void ChoosingACharacterSelectsItAndShowsItsButton()
+	{
+		Game.Start();
+		GMain main = Enter();
+		Game.Run("click 600 300", "wait 3");
+		Assert.Equal(3, main.m_iSelCharacter);
+		Assert.True(Game.Drew("texture", "m_texBuyButton"));
+		Game.Run("click 100 60", "wait 1");
+		Assert.Equal("MainMenu", Game.Scene);
+	}
+
+	[Fact]
+	public void BuyingOwnsTheCharacterForItsPriceAndIsRefusedWithoutThePoints()
+	{
+		Game.Start();
+		GMain main = Enter();
+		main.GetCharInfo(1).BuyPoint = 100;
+		main.m_iPoint = 150;
+		Game.Run("click 360 400", "wait 3", "click 160 590", "click 600 330");
+		Assert.False(main.GetCharInfo(1).bHas);
+		Game.Run("click 160 590", "click 430 330", "wait 1");
+		Assert.True(main.GetCharInfo(1).bHas);
+		Assert.Equal(50, main.m_iPoint);
+		Assert.True(Game.Drew("texture", "m_texStartButton"));
+
+		main.GetCharInfo(2).BuyPoint = 100;
+		Game.Run("click 600 300", "wait 3", "click 160 590", "click 430 330");
+		Assert.True(Game.Drew("texture", "m_texNoPointPopup"));
+		Assert.False(main.GetCharInfo(2).bHas);
+		Assert.Equal(50, main.m_iPoint);
+	}
+
+	[Fact]
+	public void StartingWithNoCardsSavesAndAsksForTheBattingScene()
+	{
+		Game.Start();
+		GMain main = Enter();
+		Game.Run("click 100 300", "wait 3");
+		string output = Game.Output("click 160 590", "wait 1");
+		Assert.Contains("Level 'SelvetroScene' couldn't be loaded", output);
+		Assert.Equal(GMain.SCENE_TYPE.SCENE_PLAYGAME, main.GetNxtSceneName());
+		Assert.Equal(main.GetCharInfo(0).iSpeed, main.m_CharInfoInstance.iSpeed);
+	}
+
+	[Fact]
+	public void StartingWithAnAppliedCardRemovesItFromTheSavedList()
+	{
+		Game.Start();
+		File.WriteAllText(Game.Prefs, File.ReadAllText(Game.Prefs).Replace("Card0=-1", "Card0=3").Replace("Card1=-1", "Card1=4"));
+		Game.Restart();
+		GMain.GetInstance().m_CardData[3].cardType = GMain.CARD_TYPE.CARD_RED;
+		GMain.GetInstance().m_CardData[4].cardType = GMain.CARD_TYPE.CARD_SILVER;
+		GMain main = Enter();
+		Game.Run("click 100 300", "wait 3", "click 160 590", "wait 3");
+		Game.Run("click 650 200", "wait 1");
+		Assert.Equal(2, main.m_iSelEquip);
+		Game.Run("click 650 200", "wait 1");
+		Assert.Equal(0, main.m_iSelEquip);
+		Game.Run("click 450 200", "wait 1");
+		Assert.Equal(3, main.m_iSelBat);
+		string output = Game.Output("click 160 590", "wait 1");
+		Assert.Contains("Level 'SelvetroScene' couldn't be loaded", output);
+		Assert.Equal("4", Game.Saved("Card0"));
+		Assert.Equal("-1", Game.Saved("Card1"));
+	}
+}
