@@ -9,10 +9,7 @@ namespace UnityEngine
 	{
 		public int width = 64;
 		public int height = 64;
-		public TextureWrapMode wrapMode;
 	}
-
-	public enum TextureWrapMode { Repeat, Clamp }
 
 	public class Texture2D : Texture
 	{
@@ -26,28 +23,22 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		public static Shader Find(string name) { return new Shader() { name = name }; }
 	}
 
 	public class Material : Object
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
+		public Vector2 mainTextureScale = new Vector2(1, 1);
 		public Shader shader;
-		public Vector2 mainTextureOffset;
-		public Vector2 mainTextureScale = Vector2.one;
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
 		public void SetColor(string propertyName, Color c) { color = c; }
-		public void SetTexture(string propertyName, Texture t) { mainTexture = t; }
-		public void SetTextureOffset(string propertyName, Vector2 offset) { mainTextureOffset = offset; }
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public bool castShadows;
-		public bool receiveShadows;
 		Material m_Material = new Material((Shader)null);
 
 		public Material material { get { return m_Material; } set { m_Material = value; } }
@@ -77,34 +68,21 @@ namespace UnityEngine
 	{
 		public float time;
 		public float startWidth;
-		public float endWidth;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1;
-		public float pitch = 1;
 		public bool loop;
 		public bool playOnAwake = true;
-		public bool mute;
 		public bool isPlaying;
 
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) {}
-		public void PlayOneShot(AudioClip clip, float volumeScale) {}
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1;
 	}
 
 	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public class AnimationClip : Object
 	{
@@ -118,9 +96,6 @@ namespace UnityEngine
 	{
 		public float time;
 		public string functionName;
-		public int intParameter;
-		public float floatParameter;
-		public string stringParameter;
 	}
 
 	public class AnimationState
@@ -129,8 +104,6 @@ namespace UnityEngine
 		public float time;
 		public float speed = 1;
 		public float length;
-		public float weight;
-		public float normalizedTime;
 		public bool enabled;
 		public WrapMode wrapMode;
 		public int layer;
@@ -143,7 +116,6 @@ namespace UnityEngine
 		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
 		public WrapMode wrapMode;
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 
 		internal override Component Copy()
 		{
@@ -172,17 +144,13 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { return false; }
 		public bool Play() { return true; }
 		public bool Play(string animation) { this[animation].time = 0; return true; }
-		public bool Play(string animation, PlayMode mode) { return Play(animation); }
-		public bool Play(PlayMode mode) { return true; }
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
 		public void Stop() {}
 		public void Stop(string name) {}
 		public void Rewind() {}
 		public void Rewind(string name) { this[name].time = 0; }
 		public void Sample() {}
-		public int GetClipCount() { return m_States.Count; }
 		public void AddClip(AnimationClip clip, string newName) { this[newName].clip = new AnimationClip() { name = newName }; }
 		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
 		public void Blend(string animation) {}
@@ -191,9 +159,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-		public float depth;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
 		public bool orthographic;
 		public float orthographicSize = 5;
 		public Color backgroundColor;
@@ -213,26 +178,6 @@ namespace UnityEngine
 		}
 		public static Camera mainCamera { get { return main; } }
 
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			Vector3 dir = new Vector3((position.x / Screen.width * 2 - 1) * h * Screen.width / Screen.height, (position.y / Screen.height * 2 - 1) * h, 1);
-			return new Ray(transform.position, transform.rotation * dir);
-		}
-
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			Vector3 v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			if (v.z == 0) v.z = 1e-5f;
-			return new Vector3((v.x / v.z / (h * Screen.width / Screen.height) + 1) * 0.5f * Screen.width, (v.y / v.z / h + 1) * 0.5f * Screen.height, v.z);
-		}
-	}
-
-	public class Light : Behaviour
-	{
-		public float intensity = 1;
-		public Color color = Color.white;
 	}
 
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
@@ -240,13 +185,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public float mass = 1;
-		public float drag;
-		public float angularDrag = 0.05f;
 		public bool useGravity = true;
 		public bool isKinematic;
-		public bool freezeRotation;
 		public int solverIterationCount = 6;
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
@@ -258,20 +199,11 @@ namespace UnityEngine
 			else velocity += force / mass * Time.fixedDeltaTime;
 		}
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddTorque(Vector3 torque) {}
-		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() {}
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
-	}
-
-	public class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
 	}
 
 	public struct ContactPoint
@@ -282,11 +214,11 @@ namespace UnityEngine
 
 	public class Collision
 	{
+		public Vector3 relativeVelocity;
+		public ContactPoint[] contacts = new ContactPoint[0];
 		public Collider collider;
 		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Vector3 relativeVelocity;
-		public ContactPoint[] contacts = new ContactPoint[0];
 	}
 
 	public struct RaycastHit
@@ -322,6 +254,5 @@ namespace UnityEngine
 	{
 		public Texture texture;
 		public Color color = Color.gray;
-		public Rect pixelInset;
 	}
 }

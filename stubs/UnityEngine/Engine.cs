@@ -186,7 +186,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get { return true; } }
-		public float progress { get { return 1; } }
 	}
 
 	public static class Time
@@ -219,14 +218,10 @@ namespace UnityEngine
 
 	public enum KeyCode { None, Backspace, Return, Escape, Space, Menu }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
-		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Input
@@ -282,11 +277,6 @@ namespace UnityEngine
 
 		public static bool GetKeyDown(string name) { return s_FrameKeys.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(key.ToString()); }
-		public static bool GetKey(string name) { return GetKeyDown(name); }
-		public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
-		public static bool GetKeyUp(KeyCode key) { return false; }
-		public static bool GetButtonDown(string name) { return false; }
-		public static float GetAxis(string name) { return 0; }
 	}
 
 	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
@@ -300,7 +290,6 @@ namespace UnityEngine
 		public static bool autorotateToPortraitUpsideDown;
 		public static bool autorotateToLandscapeLeft;
 		public static bool autorotateToLandscapeRight;
-		public static int sleepTimeout;
 	}
 
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
@@ -320,7 +309,6 @@ namespace UnityEngine
 		}
 
 		public static void Quit() {}
-		public static void OpenURL(string url) {}
 	}
 
 	public static class Debug
@@ -451,8 +439,6 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) { return s_Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { s_Values.Remove(key); Save(); }
-		public static void DeleteAll() { s_Values.Clear(); Save(); }
 	}
 
 	public class WWW

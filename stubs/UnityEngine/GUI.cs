@@ -20,12 +20,10 @@ namespace UnityEngine
 		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyleState active = new GUIStyleState();
 		public float fixedWidth;
-		public float fixedHeight;
 		public int fontSize;
 		public FontStyle fontStyle;
 		public TextAnchor alignment;
 		public Font font;
-		public bool wordWrap;
 		public GUIStyle() {}
 		public GUIStyle(GUIStyle other) { normal.textColor = other.normal.textColor; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; }
 	}
@@ -36,14 +34,6 @@ namespace UnityEngine
 		public GUIStyle button = new GUIStyle();
 		public GUIStyle textField = new GUIStyle();
 		public GUIStyle box = new GUIStyle();
-	}
-
-	public class GUIContent
-	{
-		public string text;
-		public Texture image;
-		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
 	}
 
 	public static class GUI
@@ -67,11 +57,7 @@ namespace UnityEngine
 
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white;
-		public static Color contentColor = Color.white;
-		public static Color backgroundColor = Color.white;
 		public static GUISkin skin = new GUISkin();
-		public static int depth;
-		public static bool enabled = true;
 
 		internal static void Reset()
 		{
@@ -122,7 +108,6 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) { Record("label", text, position); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("label", text, position); }
 		public static void Label(Rect position, Texture image) { DrawTexture(position, image); }
-		public static void Box(Rect position, string text) { Record("label", text, position); }
 
 		public static bool Button(Rect position, string text) { return Button(position, text, skin.button); }
 		public static bool Button(Rect position, Texture image) { return Button(position, image, skin.button); }
@@ -173,11 +158,6 @@ namespace UnityEngine
 			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, new Vector3(scale.x, scale.y, 1)) * Matrix4x4.TRS(-pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
 		}
 
-		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
-		{
-			Vector3 pivot = new Vector3(pivotPoint.x, pivotPoint.y, 0);
-			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.Euler(0, 0, angle), Vector3.one) * Matrix4x4.TRS(-pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
-		}
 	}
 
 	public static class Graphics

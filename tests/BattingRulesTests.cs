@@ -1,0 +1,69 @@
+using UnityEngine;
+using Xunit;
+
+public class BattingRulesTests
+{
+	[Fact]
+	public void PitchAndYawAnglesComeFromWhereTheBallMeetsTheBat()
+	{
+		BaseballPhysics.fBatHeight = 2;
+		BaseballPhysics.fBatWidth = 2;
+		Vector3 bat = new Vector3(1, 1, 0);
+		Assert.Equal(50, BaseballPhysics.GetPitchAngleFromHitPoint(bat, new Vector3(1, 1, 0)), 3);
+		Assert.Equal(-10, BaseballPhysics.GetPitchAngleFromHitPoint(bat, new Vector3(1, 0.1f, 0)), 3);
+		Assert.Equal(80, BaseballPhysics.GetPitchAngleFromHitPoint(bat, new Vector3(1, 1.9f, 0)), 3);
+		Assert.Equal(180, BaseballPhysics.GetPitchAngleFromHitPoint(bat, new Vector3(1, 2.5f, 0)));
+		Assert.Equal(30, BaseballPhysics.GetYawAngleFromHitPoint(bat, new Vector3(1.5f, 1, 0)), 3);
+		Assert.Equal(-180, BaseballPhysics.GetYawAngleFromHitPoint(bat, new Vector3(-0.5f, 1, 0)));
+		Assert.Equal(180, BaseballPhysics.GetYawAngleFromHitPoint(bat, new Vector3(2.5f, 1, 0)));
+	}
+
+	[Fact]
+	public void SwingTimingTurnsTheBallAndMissesOutsideASecond()
+	{
+		float fReach = BaseballPhysics.GetReachTimeFromBallSpeed(90);
+		Assert.Equal(17 / 25f, fReach, 4);
+		Assert.Equal(-4, BaseballPhysics.GetYawAngleFromTiming(fReach - 0.2f, 90), 3);
+		Assert.Equal(180, BaseballPhysics.GetYawAngleFromTiming(fReach + 1.5f, 90));
+	}
+
+	[Fact]
+	public void ThePowerFallsWithTheDistanceAndIsZeroOutsideTheWindow()
+	{
+		Game.Start();
+		GMain.GetInstance().m_CharInfoInstance.Init(5, 0, 0);
+		Vector3 hit = new Vector3(0, 0, 1);
+		Assert.Equal(1, BaseballPhysics.GetBallPower(hit, new Vector3(0, 0, 1)), 4);
+		Assert.Equal(0.5f, BaseballPhysics.GetBallPower(hit, new Vector3(0, 0, 4)), 4);
+		Assert.Equal(0.1f, BaseballPhysics.GetBallPower(hit, new Vector3(0, 0, 6.9f)), 4);
+		Assert.Equal(0, BaseballPhysics.GetBallPower(hit, new Vector3(0, 0, 7.5f)));
+	}
+
+	[Fact]
+	public void AScoreBoardShowsThePointsTheCountAndTheIconItIsAsked()
+	{
+		Game.Start();
+		GameObject board = new GameObject("ScoreBoard4");
+		GameObject text = new GameObject("Text");
+		text.AddComponent<Renderer>();
+		text.transform.parent = board.transform;
+		DisplayHitPoint disp = board.AddComponent<DisplayHitPoint>();
+
+		disp.Display(320, 0);
+		Assert.True(disp.m_bShow && text.renderer.enabled);
+		Assert.Equal(320, disp.m_iPoint);
+		Assert.False(disp.m_bShowCount);
+
+		disp.Display(50, 3);
+		disp.AppearIcon(DisplayHitPoint.ICON_TYPE.HR_HIT_POLE);
+		Assert.True(disp.m_bShowCount);
+		Assert.Equal(3, disp.m_iCount);
+		Assert.True(disp.m_bShowIcon);
+		Assert.Equal(DisplayHitPoint.ICON_TYPE.HR_HIT_POLE, disp.m_Icon);
+
+		disp.Disappear();
+		Assert.False(disp.m_bShow || text.renderer.enabled || disp.m_bShowCount || disp.m_bShowIcon);
+		disp.Appear();
+		Assert.True(text.renderer.enabled);
+	}
+}
