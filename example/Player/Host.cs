@@ -1,7 +1,9 @@
 // The host: plays Unity's part. It starts the game from its first scene, drives the frame loop and
 // turns typed commands into input; `show` prints what the last frame drew.
 using System;
+using System.Collections.Concurrent;
 using System.Globalization;
+using System.Threading;
 using UnityEngine;
 
 public static class Host
@@ -85,7 +87,19 @@ public static class Host
 		}
 		Start(strServer, strPrefs);
 		string line;
-		while ((line = Console.ReadLine()) != null && Run(line)) {}
+		if (Console.IsInputRedirected)
+		{
+			while ((line = Console.ReadLine()) != null && Run(line)) {}
+			return 0;
+		}
+		// At a terminal the game also runs in real time between commands.
+		BlockingCollection<string> lines = new BlockingCollection<string>();
+		new Thread(() => { string l; while ((l = Console.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
+		while (!lines.IsCompleted)
+		{
+			if (!lines.TryTake(out line, (int)(Time.step * 1000))) Engine.Frame();
+			else if (!Run(line)) break;
+		}
 		return 0;
 	}
 }
