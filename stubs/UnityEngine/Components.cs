@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.dll): assets and built-in components. Audio, animation,
 // physics and renderers keep their state only: nothing sounds, moves by itself or is drawn.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -21,29 +20,22 @@ namespace UnityEngine
 		public float length;
 	}
 
-	public class Shader : Object
-	{
-	}
-
 	public class Material : Object
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
 		public Vector2 mainTextureScale = new Vector2(1, 1);
-		public Shader shader;
-		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
+		public Material() {}
+		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; mainTextureScale = source.mainTextureScale; }
 		public void SetColor(string propertyName, Color c) { color = c; }
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		Material m_Material = new Material((Shader)null);
+		Material m_Material = new Material();
 
 		public Material material { get { return m_Material; } set { m_Material = value; } }
-		public Material sharedMaterial { get { return m_Material; } set { m_Material = value; } }
-		public Material[] materials { get { return new Material[] { m_Material }; } set { if (value.Length > 0) m_Material = value[0]; } }
 
 		internal override Component Copy()
 		{
@@ -52,8 +44,6 @@ namespace UnityEngine
 			return r;
 		}
 	}
-
-	public class MeshFilter : Component {}
 
 	public class LineRenderer : Renderer
 	{
@@ -88,8 +78,7 @@ namespace UnityEngine
 	{
 		public float length;
 		public WrapMode wrapMode;
-		public List<AnimationEvent> events = new List<AnimationEvent>();
-		public void AddEvent(AnimationEvent evt) { events.Add(evt); }
+		public void AddEvent(AnimationEvent evt) {}
 	}
 
 	public class AnimationEvent
@@ -106,12 +95,11 @@ namespace UnityEngine
 		public float length;
 		public bool enabled;
 		public WrapMode wrapMode;
-		public int layer;
 		public AnimationClip clip = new AnimationClip();
 	}
 
 	// Clips are made on first use by name; they have no length, so a played clip ends at once.
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
 		public WrapMode wrapMode;
@@ -138,10 +126,7 @@ namespace UnityEngine
 			}
 		}
 
-		public IEnumerator GetEnumerator() { return m_States.Values.GetEnumerator(); }
-
 		public bool isPlaying { get { return false; } }
-		public bool IsPlaying(string name) { return false; }
 		public bool Play() { return true; }
 		public bool Play(string animation) { this[animation].time = 0; return true; }
 		public void CrossFade(string animation) { Play(animation); }
@@ -161,7 +146,6 @@ namespace UnityEngine
 		public float fieldOfView = 60;
 		public bool orthographic;
 		public float orthographicSize = 5;
-		public Color backgroundColor;
 		public float fov { get { return fieldOfView; } set { fieldOfView = value; } }
 
 		public static Camera main
@@ -177,28 +161,13 @@ namespace UnityEngine
 			}
 		}
 		public static Camera mainCamera { get { return main; } }
-
 	}
-
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1;
 		public bool useGravity = true;
-		public bool isKinematic;
 		public int solverIterationCount = 6;
-
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			if (mode == ForceMode.Impulse) velocity += force / mass;
-			else if (mode == ForceMode.VelocityChange) velocity += force;
-			else if (mode == ForceMode.Acceleration) velocity += force * Time.fixedDeltaTime;
-			else velocity += force / mass * Time.fixedDeltaTime;
-		}
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 	}
 
 	public class Collider : Component
@@ -225,29 +194,23 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public Vector3 normal;
-		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
-	public static class Physics
-	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-	}
-}
-
-namespace UnityEngine
-{
 	public struct LayerMask
 	{
 		public int value;
 		public static implicit operator LayerMask(int i) { LayerMask m = new LayerMask(); m.value = i; return m; }
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static int NameToLayer(string layerName) { return -1; }
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
 	}
 
 	public class GUITexture : Behaviour

@@ -65,7 +65,7 @@ namespace UnityEngine
 
 		internal static void Awake(Component c)
 		{
-			if (c is MonoBehaviour) ((MonoBehaviour)c).Call("Awake", null);
+			if (c is MonoBehaviour) ((MonoBehaviour)c).Call("Awake");
 		}
 
 		static List<MonoBehaviour> Behaviours()
@@ -81,7 +81,7 @@ namespace UnityEngine
 		static void Each(string method)
 		{
 			foreach (MonoBehaviour mb in Behaviours())
-				if (mb != null && mb.m_bStarted) mb.Call(method, null);
+				if (mb != null && mb.m_bStarted) mb.Call(method);
 		}
 
 		// One frame of the player loop, at a fixed step of game time.
@@ -93,7 +93,7 @@ namespace UnityEngine
 			{
 				if (mb == null || mb.m_bStarted) continue;
 				mb.m_bStarted = true;
-				mb.Call("Start", null);
+				mb.Call("Start");
 			}
 			if (Time.timeScale > 0) Each("FixedUpdate");
 			Each("Update");
@@ -105,7 +105,7 @@ namespace UnityEngine
 					if (inv.m_fTime > Time.time || !mb.m_Invokes.Contains(inv)) continue;
 					if (inv.m_fRepeat < 0) mb.m_Invokes.Remove(inv);
 					else inv.m_fTime += Math.Max(inv.m_fRepeat, 0.0001f);
-					mb.Call(inv.m_strMethod, null);
+					mb.Call(inv.m_strMethod);
 				}
 				foreach (Coroutine co in mb.m_Coroutines.ToArray())
 					if (mb.m_Coroutines.Contains(co) && co.Ready()) co.Step();
@@ -144,17 +144,15 @@ namespace UnityEngine
 	public class Coroutine : YieldInstruction
 	{
 		IEnumerator m_Routine;
-		internal string m_strName;
 		internal bool m_bDone;
 		float m_fResume;
 		object m_Wait;
 
-		internal Coroutine(IEnumerator routine, string strName) { m_Routine = routine; m_strName = strName; }
+		internal Coroutine(IEnumerator routine) { m_Routine = routine; }
 
 		internal bool Ready()
 		{
 			if (m_Wait is WWW) return ((WWW)m_Wait).isDone;
-			if (m_Wait is Coroutine) return ((Coroutine)m_Wait).m_bDone;
 			return Time.time >= m_fResume;
 		}
 
@@ -196,14 +194,11 @@ namespace UnityEngine
 		public static float fixedTime;
 		public static float fixedDeltaTime = step;
 		public static float timeScale = 1;
-		public static float realtimeSinceStartup;
-		public static int frameCount;
 
 		internal static void Reset()
 		{
-			time = deltaTime = fixedTime = realtimeSinceStartup = 0;
+			time = deltaTime = fixedTime = 0;
 			timeScale = 1;
-			frameCount = 0;
 		}
 
 		internal static void Advance()
@@ -211,13 +206,10 @@ namespace UnityEngine
 			deltaTime = step * timeScale;
 			time += deltaTime;
 			fixedTime = time;
-			realtimeSinceStartup += step;
-			frameCount++;
 		}
 	}
 
 	public enum KeyCode { None, Backspace, Return, Escape, Space, Menu }
-
 
 	public struct Touch
 	{
@@ -228,7 +220,6 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
-		public static string inputString = "";
 		public static int touchCount { get { return 0; } }
 		public static Touch GetTouch(int index) { throw new IndexOutOfRangeException("Index out of bounds."); }
 
@@ -241,7 +232,6 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			mousePosition = acceleration = Vector3.zero;
-			inputString = "";
 			s_bButtons = new bool[3];
 			s_bPrevButtons = new bool[3];
 			s_bFrameButtons = new bool[3];
@@ -268,7 +258,6 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			s_bPrevButtons = (bool[])s_bFrameButtons.Clone();
-			inputString = "";
 		}
 
 		public static bool GetMouseButton(int button) { return s_bFrameButtons[button]; }
@@ -314,12 +303,9 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine(message); }
 		public static void DrawLine(Vector3 start, Vector3 end) {}
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) {}
-		public static void DrawRay(Vector3 start, Vector3 dir) {}
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) {}
 	}
 
 	public static class Resources

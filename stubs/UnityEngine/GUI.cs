@@ -28,14 +28,6 @@ namespace UnityEngine
 		public GUIStyle(GUIStyle other) { normal.textColor = other.normal.textColor; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; }
 	}
 
-	public class GUISkin : Object
-	{
-		public GUIStyle label = new GUIStyle();
-		public GUIStyle button = new GUIStyle();
-		public GUIStyle textField = new GUIStyle();
-		public GUIStyle box = new GUIStyle();
-	}
-
 	public static class GUI
 	{
 		// One thing drawn: its kind (texture, label, field), the texture's name or the text, its rect in screen pixels.
@@ -50,18 +42,15 @@ namespace UnityEngine
 			}
 		}
 
-		static List<Drawn> s_Pass = new List<Drawn>();
 		public static List<Drawn> drawn = new List<Drawn>();
 		static Vector2 s_vFocus = new Vector2(-1, -1);
 		static string s_strTyped;
 
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white;
-		public static GUISkin skin = new GUISkin();
 
 		internal static void Reset()
 		{
-			s_Pass = new List<Drawn>();
 			drawn = new List<Drawn>();
 			s_vFocus = new Vector2(-1, -1);
 			s_strTyped = null;
@@ -69,8 +58,7 @@ namespace UnityEngine
 
 		internal static void BeginPass()
 		{
-			s_Pass = new List<Drawn>();
-			drawn = s_Pass;
+			drawn = new List<Drawn>();
 			matrix = Matrix4x4.identity;
 			color = Color.white;
 			if (Input.GetMouseButtonDown(0)) s_vFocus = Pointer();
@@ -94,7 +82,7 @@ namespace UnityEngine
 			d.kind = kind;
 			d.text = text;
 			d.rect = ToScreen(rc);
-			s_Pass.Add(d);
+			drawn.Add(d);
 		}
 
 		public static void DrawTexture(Rect position, Texture image) { DrawTexture(position, image, ScaleMode.StretchToFill); }
@@ -109,9 +97,6 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { Record("label", text, position); }
 		public static void Label(Rect position, Texture image) { DrawTexture(position, image); }
 
-		public static bool Button(Rect position, string text) { return Button(position, text, skin.button); }
-		public static bool Button(Rect position, Texture image) { return Button(position, image, skin.button); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { DrawTexture(position, image); return Released(position); }
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			if (style.normal.background != null) DrawTexture(position, style.normal.background);
@@ -124,17 +109,14 @@ namespace UnityEngine
 			return Input.GetMouseButtonUp(0) && ToScreen(position).Contains(Pointer());
 		}
 
-		public static string TextField(Rect position, string text) { return TextField(position, text, -1, skin.textField); }
-		public static string TextField(Rect position, string text, int maxLength) { return TextField(position, text, maxLength, skin.textField); }
-		public static string TextField(Rect position, string text, GUIStyle style) { return TextField(position, text, -1, style); }
-		public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
+		public static string TextField(Rect position, string text, int maxLength)
 		{
 			if (s_strTyped != null && ToScreen(position).Contains(s_vFocus))
 			{
 				foreach (char ch in s_strTyped)
 					text = ch != '\b' ? (text ?? "") + ch : string.IsNullOrEmpty(text) ? text : text.Substring(0, text.Length - 1);
 				s_strTyped = null;
-				if (maxLength >= 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
+				if (text.Length > maxLength) text = text.Substring(0, maxLength);
 			}
 			Record("field", text, position);
 			return text;
@@ -157,13 +139,11 @@ namespace UnityEngine
 			Vector3 pivot = new Vector3(pivotPoint.x, pivotPoint.y, 0);
 			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, new Vector3(scale.x, scale.y, 1)) * Matrix4x4.TRS(-pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
 		}
-
 	}
 
 	public static class Graphics
 	{
 		public static void DrawTexture(Rect screenRect, Texture texture) { GUI.DrawTexture(screenRect, texture); }
-		public static void DrawTexture(Rect screenRect, Texture texture, Material mat) { GUI.DrawTexture(screenRect, texture); }
 		public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
 		{
 			GUI.DrawTexture(screenRect, texture);

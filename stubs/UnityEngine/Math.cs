@@ -230,13 +230,6 @@ namespace UnityEngine
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin;
-		public Vector3 direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-	}
-
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI;
