@@ -49,32 +49,31 @@ public class CharacterSelectTests
 	{
 		Game.Start();
 		GMain main = Enter();
+		main.GetCharInfo(0).iSpeed = 3;
 		Game.Run("click 100 300", "wait 3");
 		string output = Game.Output("click 160 590", "wait 1");
 		Assert.Contains("Level 'SelvetroScene' couldn't be loaded", output);
 		Assert.Equal(GMain.SCENE_TYPE.SCENE_PLAYGAME, main.GetNxtSceneName());
-		Assert.Equal(main.GetCharInfo(0).iSpeed, main.m_CharInfoInstance.iSpeed);
+		Assert.Equal(3, main.m_CharInfoInstance.iSpeed);
 	}
 
 	[Fact]
-	public void StartingWithAnAppliedCardRemovesItFromTheSavedList()
+	public void StartingWithAppliedCardsRemovesThemFromTheSavedList()
 	{
 		Game.Start();
-		File.WriteAllText(Game.Prefs, File.ReadAllText(Game.Prefs).Replace("Card0=-1", "Card0=3").Replace("Card1=-1", "Card1=4"));
+		File.WriteAllText(Game.Prefs, File.ReadAllText(Game.Prefs).Replace("Card0=-1", "Card0=4").Replace("Card1=-1", "Card1=0"));
 		Game.Restart();
-		GMain.GetInstance().m_CardData[3].cardType = GMain.CARD_TYPE.CARD_RED;
-		GMain.GetInstance().m_CardData[4].cardType = GMain.CARD_TYPE.CARD_SILVER;
 		GMain main = Enter();
-		Game.Run("click 100 300", "wait 3", "click 160 590", "wait 3");
-		Game.Run("click 650 200", "wait 1");
-		Assert.Equal(2, main.m_iSelEquip);
-		Game.Run("click 650 200", "wait 1");
-		Assert.Equal(0, main.m_iSelEquip);
+		Game.Run("click 100 300", "wait 3");
+		Assert.DoesNotContain("Exception", Game.Output("click 160 590", "wait 3"));
+		Assert.True(Game.Drew("texture", "UI/SpecialCardSelect/ItemChoice_top"));
 		Game.Run("click 450 200", "wait 1");
-		Assert.Equal(3, main.m_iSelBat);
+		Assert.Equal(1, main.m_iSelEquip);
+		Game.Run("click 650 200", "wait 1");
+		Assert.Equal(4, main.m_iSelBat);
 		string output = Game.Output("click 160 590", "wait 1");
 		Assert.Contains("Level 'SelvetroScene' couldn't be loaded", output);
-		Assert.Equal("4", Game.Saved("Card0"));
+		Assert.Equal("-1", Game.Saved("Card0"));
 		Assert.Equal("-1", Game.Saved("Card1"));
 	}
 }

@@ -82,7 +82,7 @@ public class MenuTests
 		Game.Start();
 		GMain main = GMain.GetInstance();
 		main.m_CardData[1].iBuyPoint = 100;
-		Game.Run("click 850 30", "wait 1", "click 530 150", "click 500 410", "click 590 510");
+		Game.Run("click 850 30", "wait 1", "click 500 410", "click 590 510");
 		Assert.Equal("0", Game.Saved("Card0"));
 
 		Game.Run("click 700 410", "click 590 510");
@@ -96,6 +96,18 @@ public class MenuTests
 		Assert.Equal(6, main.m_UserCardList.Count);
 		Game.Run("click 480 400", "click 100 60", "wait 0.5");
 		Assert.Equal("MainMenu", Game.Scene);
+	}
+
+	[Fact]
+	public void EachShopCategoryListsItsOwnCards()
+	{
+		Game.Start();
+		Game.Run("click 850 30", "wait 1", "click 420 150", "click 500 410", "click 590 510");
+		Game.Run("click 590 400", "click 500 410", "click 590 510");
+		Game.Run("click 530 150", "click 500 410", "click 590 510");
+		Assert.Equal("0", Game.Saved("Card0"));
+		Assert.Equal("1", Game.Saved("Card1"));
+		Assert.Equal("4", Game.Saved("Card2"));
 	}
 
 	[Fact]

@@ -16,11 +16,22 @@ public class FirstScene
 		AddScene("Result",			typeof(ResultUI));
 		AddScene("Rank",			typeof(RankUI));
 
+		//캐릭터 선택 씬의 큐브2 : 다음 버튼이 보여줄 빈 오브젝트
+		Engine.scenes["CharacterSelect"] += delegate()
+		{
+			new GameObject("Cube2").AddComponent<Renderer>().enabled = false;
+		};
+
 		GameObject goMain = new GameObject("GMain");
 		GMain main = goMain.AddComponent<GMain>();
 		goMain.AddComponent<Setup>();
 		main.m_Ad = goMain.AddComponent<UnityAdsHelper>();
 		main.m_Fire = goMain.AddComponent<fireeffect>();
+		for(int i=0; i<main.m_CardData.Length; ++i)
+		{
+			main.m_CardData[i].cardType = (GMain.CARD_TYPE)i;
+			main.m_CardData[i].bBatCard = i <= (int)GMain.CARD_TYPE.CARD_RED;
+		}
 
 		Application.LoadLevel("Logo");
 	}
