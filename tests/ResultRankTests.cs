@@ -101,19 +101,20 @@ public class ResultRankTests
 	}
 
 	[Fact]
-	public void RankShowsTheServersOrderAndThePlayersOwnLine()
+	public void RankShowsTheServersOrderAndHighlightsThePlayersRow()
 	{
-		string strLow = NewName(), strHigh = NewName();
-		Game.Start(Server);
-		Finish(999001, 1);
-		Register(strLow);
+		string strHigh = NewName(), strLow = NewName();
 		Game.Start(Server);
 		Finish(999002, 2);
 		Register(strHigh);
+		Game.Start(Server);
+		Finish(999001, 1);
+		Register(strLow);
 		int iHigh = GUI.drawn.FindIndex(d => d.text == strHigh);
 		int iLow = GUI.drawn.FindIndex(d => d.text == strLow);
 		Assert.InRange(iHigh, 0, iLow - 1);
-		Assert.True(Game.Drew("label", "999002 P"));
+		Assert.True(Game.Drew("label", "999001 P"));
+		Assert.Equal(256, GUI.drawn.Find(d => d.text == "UI/Rank/rank_userRank").rect.y);
 		float y = GUI.drawn.Find(d => d.text == "UI/Common/scroll").rect.y;
 		Game.Run("drag 600 500 600 300");
 		Assert.NotEqual(y, GUI.drawn.Find(d => d.text == "UI/Common/scroll").rect.y);

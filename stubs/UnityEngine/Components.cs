@@ -15,10 +15,7 @@ namespace UnityEngine
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 
-	public class AudioClip : Object
-	{
-		public float length;
-	}
+	public class AudioClip : Object {}
 
 	public class Material : Object
 	{
@@ -27,7 +24,6 @@ namespace UnityEngine
 		public Vector2 mainTextureScale = new Vector2(1, 1);
 		public Material() {}
 		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; mainTextureScale = source.mainTextureScale; }
-		public void SetColor(string propertyName, Color c) { color = c; }
 	}
 
 	public class Renderer : Component
@@ -72,12 +68,10 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{
-		public float length;
-		public WrapMode wrapMode;
 		public void AddEvent(AnimationEvent evt) {}
 	}
 
@@ -103,7 +97,6 @@ namespace UnityEngine
 	{
 		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
 		public WrapMode wrapMode;
-		public AnimationClip clip;
 
 		internal override Component Copy()
 		{
@@ -126,15 +119,10 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying { get { return false; } }
 		public bool Play() { return true; }
 		public bool Play(string animation) { this[animation].time = 0; return true; }
-		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void Stop() {}
-		public void Stop(string name) {}
 		public void Rewind() {}
-		public void Rewind(string name) { this[name].time = 0; }
 		public void Sample() {}
 		public void AddClip(AnimationClip clip, string newName) { this[newName].clip = new AnimationClip() { name = newName }; }
 		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
@@ -144,7 +132,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-		public bool orthographic;
 		public float orthographicSize = 5;
 		public float fov { get { return fieldOfView; } set { fieldOfView = value; } }
 
@@ -170,10 +157,7 @@ namespace UnityEngine
 		public int solverIterationCount = 6;
 	}
 
-	public class Collider : Component
-	{
-		public bool enabled = true;
-	}
+	public class Collider : Component {}
 
 	public struct ContactPoint
 	{
@@ -187,22 +171,18 @@ namespace UnityEngine
 		public ContactPoint[] contacts = new ContactPoint[0];
 		public Collider collider;
 		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct LayerMask
 	{
 		public int value;
 		public static implicit operator LayerMask(int i) { LayerMask m = new LayerMask(); m.value = i; return m; }
-		public static implicit operator int(LayerMask m) { return m.value; }
 		public static int NameToLayer(string layerName) { return -1; }
 	}
 
@@ -213,9 +193,5 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
 	}
 
-	public class GUITexture : Behaviour
-	{
-		public Texture texture;
-		public Color color = Color.gray;
-	}
+	public class GUITexture : Behaviour {}
 }

@@ -181,10 +181,7 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { m_fSeconds = seconds; }
 	}
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get { return true; } }
-	}
+	public class AsyncOperation : YieldInstruction {}
 
 	public static class Time
 	{
@@ -209,7 +206,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Backspace, Return, Escape, Space, Menu }
+	public enum KeyCode { Space }
 
 	public struct Touch
 	{
@@ -268,7 +265,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(key.ToString()); }
 	}
 
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
+	public enum ScreenOrientation { LandscapeLeft }
 
 	public static class Screen
 	{
@@ -281,7 +278,7 @@ namespace UnityEngine
 		public static bool autorotateToLandscapeRight;
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { Android, LinuxPlayer }
 
 	public static class Application
 	{
@@ -304,7 +301,6 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine(message); }
-		public static void DrawLine(Vector3 start, Vector3 end) {}
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) {}
 	}
 
@@ -401,7 +397,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, (value ?? "").Replace("\n", " ")); }
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
 			string value;
@@ -409,7 +404,6 @@ namespace UnityEngine
 			return s_Values.TryGetValue(key, out value) && int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : defaultValue;
 		}
 
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
 		public static float GetFloat(string key, float defaultValue)
 		{
 			string value;
@@ -417,7 +411,6 @@ namespace UnityEngine
 			return s_Values.TryGetValue(key, out value) && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : defaultValue;
 		}
 
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue)
 		{
 			string value;

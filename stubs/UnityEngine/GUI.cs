@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum ScaleMode { StretchToFill, ScaleToFit }
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleCenter, MiddleRight }
+	public enum FontStyle { Bold, BoldAndItalic }
 
 	public class Font : Object {}
 
@@ -25,7 +25,6 @@ namespace UnityEngine
 		public TextAnchor alignment;
 		public Font font;
 		public GUIStyle() {}
-		public GUIStyle(GUIStyle other) { normal.textColor = other.normal.textColor; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; }
 	}
 
 	public static class GUI
@@ -93,9 +92,7 @@ namespace UnityEngine
 			if (image != null) Record("texture", image.name, position);
 		}
 
-		public static void Label(Rect position, string text) { Record("label", text, position); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("label", text, position); }
-		public static void Label(Rect position, Texture image) { DrawTexture(position, image); }
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
@@ -123,7 +120,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum EventType { MouseDown, MouseUp, MouseDrag, KeyDown, KeyUp, Repaint, Layout }
+	public enum EventType { Repaint }
 
 	// OnGUI runs once a frame here, as its repaint.
 	public class Event
@@ -143,7 +140,6 @@ namespace UnityEngine
 
 	public static class Graphics
 	{
-		public static void DrawTexture(Rect screenRect, Texture texture) { GUI.DrawTexture(screenRect, texture); }
 		public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
 		{
 			GUI.DrawTexture(screenRect, texture);
