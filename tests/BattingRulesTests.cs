@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -65,5 +66,43 @@ public class BattingRulesTests
 		Assert.False(disp.m_bShow || text.renderer.enabled || disp.m_bShowCount || disp.m_bShowIcon);
 		disp.Appear();
 		Assert.True(text.renderer.enabled);
+	}
+
+	[Fact]
+	public void TheBatSendsTheBallOffItsFaceWhicheverWayTheBallIsTurned()
+	{
+		Game.Start();
+		HorizontalityBatCS bat = new GameObject("Bat").AddComponent<HorizontalityBatCS>();
+		GameObject ball = new GameObject("Ball");
+		ball.AddComponent<Rigidbody>();
+		ball.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Collision coll = new Collision() { relativeVelocity = new Vector3(0, 0, -10), contacts = new ContactPoint[1], collider = ball.AddComponent<Collider>() };
+		typeof(HorizontalityBatCS).GetMethod("OnCollisionEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bat, new object[] { coll });
+		Assert.Equal(new Vector3(0, 0, 100), ball.rigidbody.velocity);
+	}
+
+	[Fact]
+	public void TheHitEffectShownTakesTheAskedSize()
+	{
+		Game.Start();
+		HREffectMain effect = new GameObject("Effect").AddComponent<HREffectMain>();
+		effect.m_HomeRunEffect = new GameObject("HomeRun");
+		effect.m_HitEffect = new GameObject("Hit");
+		effect.m_HitEffect.AddComponent<Animation>();
+		effect.m_HitEffect.AddComponent<HitEffectScript>();
+		Game.Run("wait 0.1");
+		effect.HitEffectSize(3);
+		effect.HitEffectStart(Vector3.zero);
+		Assert.Equal(new Vector3(3, 3, 0), GameObject.Find("Hit(Clone)").transform.localScale);
+	}
+
+	[Fact]
+	public void ALineRunsBetweenTheTwoPointsItIsGiven()
+	{
+		Game.Start();
+		LineDrawer line = new GameObject("Line").AddComponent<LineDrawer>();
+		line.DrawRenderLine(new Vector3(1, 2, 3), new Vector3(4, 5, 6));
+		Game.Run("wait 0.1");
+		Assert.Equal(new Vector3[] { new Vector3(1, 2, 3), new Vector3(4, 5, 6) }, line.GetComponent<LineRenderer>().positions);
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -55,6 +56,15 @@ public class CharacterSelectTests
 		Assert.Contains("Level 'SelvetroScene' couldn't be loaded", output);
 		Assert.Equal(GMain.SCENE_TYPE.SCENE_PLAYGAME, main.GetNxtSceneName());
 		Assert.Equal(3, main.m_CharInfoInstance.iSpeed);
+
+		HashSet<string> frames = new HashSet<string>();
+		for (int i = 0; i < 30; ++i)
+		{
+			Game.Run("wait 0.01");
+			frames.Add(GUI.drawn.Find(d => d.rect.y == 198).text);
+		}
+		Assert.Contains("UI/Loading/loading070012", frames);
+		Assert.Equal(12, frames.Count);
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +52,9 @@ public class MenuTests
 		float y = ScrollThumbY();
 		Game.Run("drag 500 500 500 300");
 		Assert.True(ScrollThumbY() > y);
+		Game.Run("click 220 170", "wait 0.5");
+		HelpUI help = GameObject.Find("Main Camera").GetComponent<HelpUI>();
+		Assert.Equal(0f, typeof(HelpUI).GetField("m_fSrollPos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(help));
 		Game.Run("click 740 170", "wait 0.5");
 		Assert.True(Game.Drew("texture", "UI/Help/help_about_contents"));
 		Game.Run("click 100 60", "wait 0.5");
@@ -103,11 +107,24 @@ public class MenuTests
 	{
 		Game.Start();
 		Game.Run("click 850 30", "wait 1", "click 420 150", "click 500 410", "click 590 510");
-		Game.Run("click 590 400", "click 500 410", "click 590 510");
-		Game.Run("click 530 150", "click 500 410", "click 590 510");
+		Game.Run("click 590 400", "click 590 400", "click 590 400", "click 500 410", "click 590 510");
+		Game.Run("click 530 150", "click 590 400", "click 500 410", "click 590 510");
 		Assert.Equal("0", Game.Saved("Card0"));
 		Assert.Equal("1", Game.Saved("Card1"));
 		Assert.Equal("4", Game.Saved("Card2"));
+	}
+
+	[Fact]
+	public void AMovingObjectTakesItsPlayTimeForEachLeg()
+	{
+		Game.Start();
+		GameObject go = new GameObject("Mover");
+		MovingObject mover = go.AddComponent<MovingObject>();
+		mover.m_Object = go;
+		mover.m_vEnd = new Vector3(10, 0, 0);
+		mover.m_PlayTime = 2;
+		Game.Run("wait 1");
+		Assert.InRange(go.transform.position.x, 4, 6);
 	}
 
 	[Fact]

@@ -60,6 +60,11 @@ public class ResultRankTests
 		Game.Run("click 370 385", "click 580 380", "wait 0.5");
 		Assert.False(Game.Drew("field", strTaken));
 		Assert.Equal("Result", Game.Scene);
+
+		Game.Start(Server.Replace("sluger", "none"));
+		Finish(30, 1);
+		Register(NewName());
+		Assert.True(Game.Drew("texture", "UI/Result/Nick_pop_03"));
 	}
 
 	[Fact]

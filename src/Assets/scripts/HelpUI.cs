@@ -160,6 +160,7 @@ public class HelpUI : MonoBehaviour
 						m_texControl = (Texture2D)Resources.Load("UI/Help/help_control_contents");
 					m_iButtonIndex = 0;
 					m_rcScroll.y = 210;
+					m_fSrollPos = 0;
 				}
 				else if(m_bGameExplainClicked && m_rcGameExplainBT.Contains(vMousePos)){
 					sndPlay.PlayToSound(PlaySound.GAME_SND.SND_UI_MENU_DOWN);

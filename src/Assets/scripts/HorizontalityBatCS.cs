@@ -40,6 +40,6 @@ public class HorizontalityBatCS : MonoBehaviour {
 		Vector3 vRelVelXZ = new Vector3(coll.relativeVelocity.x, 0, coll.relativeVelocity.z);
 		Vector3 vRef = Vector3.Reflect(vRelVelXZ, this.transform.forward);
 		Vector3 vDir = vRef * force;
-		go.rigidbody.velocity = go.transform.TransformDirection(vDir);
+		go.rigidbody.velocity = vDir;
 	}
 }

@@ -40,7 +40,7 @@ public class HREffectMain : MonoBehaviour {
 		m_AddHitTimerCount = 0;
 	}
 	public void HitEffectSize(float fSize){
-		m_HitEffect.transform.localScale = new Vector3(fSize, fSize, 0);
+		m_HitEffectClone.transform.localScale = new Vector3(fSize, fSize, 0);
 	}
 	
 	void Update () {

@@ -16,7 +16,7 @@ public class LineDrawer : MonoBehaviour
 
         lineRender.SetColors(Color.white, Color.white);
         lineRender.SetWidth(0.03f, 0.03f);
-        lineRender.SetVertexCount(20);
+        lineRender.SetVertexCount(2);
 
 		
     }

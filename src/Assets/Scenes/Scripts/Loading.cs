@@ -47,7 +47,7 @@ public class LoadingUI : MonoBehaviour
 			m_iLightingIndex ++;
 			if(m_iLightingIndex > 12) m_iLightingIndex = 1;
 
-			m_texLightningText = (Texture2D)Resources.Load ("UI/Loading/loading07000"+m_iLightingIndex.ToString("0"));
+			m_texLightningText = (Texture2D)Resources.Load ("UI/Loading/loading0700"+m_iLightingIndex.ToString("00"));
 		}
 	}
 	

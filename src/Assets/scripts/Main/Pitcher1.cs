@@ -527,7 +527,7 @@ public class Pitcher1 : MonoBehaviour {
 			}
 			else
 			{
-				switch( Random.Range( 0, 3 ) )
+				switch( Random.Range( 0, 4 ) )
 				{
 				case	0:
 					SetBallTypeCurve();

@@ -836,7 +836,7 @@ public class BallComponent1 : MonoBehaviour {
 						}
 						else
 						{
-							if(bBreakBall == true && bHomerun == true)
+							if(bBreakBall == true)
 							{
 								if(bHomerun == true)
 								{

@@ -21,19 +21,19 @@ public class MovingObject : MonoBehaviour {
 	void Update () 
 	{
 		m_fTime += Time.deltaTime;
-		while(m_fTime >= 2.0f)
+		while(m_fTime >= m_PlayTime * 2)
 		{
-			m_fTime -= 2.0f;
+			m_fTime -= m_PlayTime * 2;
 		}
 		Vector3 vStartPos = m_vInitPos + m_vStart;
 		Vector3 vEndPos   = m_vInitPos + m_vEnd;
-		if(m_fTime <= 1.0f)
+		if(m_fTime <= m_PlayTime)
 		{
-			m_Object.transform.position = Vector3.Lerp(vStartPos, vEndPos, m_fTime);
+			m_Object.transform.position = Vector3.Lerp(vStartPos, vEndPos, m_fTime / m_PlayTime);
 		}
 		else
 		{
-			m_Object.transform.position = Vector3.Lerp(vEndPos, vStartPos, m_fTime-1.0f);
+			m_Object.transform.position = Vector3.Lerp(vEndPos, vStartPos, (m_fTime-m_PlayTime) / m_PlayTime);
 		}
 	}
 }

@@ -942,7 +942,9 @@ public class ResultUI : MonoBehaviour {
 		WWW webRequest = new WWW(GMain.SERVER_ADDR + "account.php?name=" + m_strNickName);
 		yield return webRequest;
 		
-		int iResult = int.Parse(webRequest.text);
+		int iResult;
+		if( !int.TryParse(webRequest.text, out iResult) )
+			iResult = -2;
 		if( iResult >= 0 )
 		{
 			GMain.GetInstance().m_MyUserID = m_strNickName;		

@@ -225,12 +225,18 @@ public class EventUI : MonoBehaviour {
 		int count = GMain.GetInstance().m_CardData.Length;
 		int curpage = 0;
 		int num = 0;
+		int catcount = 0;
+		
+		for(int i=0; i<count; ++i ) {
+			if( GMain.GetInstance().m_CardData[i].bBatCard == m_bSelectCategoryBat )
+				catcount ++;
+		}
 		
 		if( m_iPage < 0 ) {
 			m_iPage = 0;
 		}
-		else if( m_iPage >= (count-3) ){
-			m_iPage = count-3;
+		else if( m_iPage >= (catcount-3) ){
+			m_iPage = catcount-3;
 		}
 		
 		m_aBuyCard[0] = m_aBuyCard[1] = m_aBuyCard[2] = -1;
