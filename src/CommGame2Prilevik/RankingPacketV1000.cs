@@ -29,7 +29,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			{
 				if(value == null)
 				return;
-				else if(value.Length < 4 || value.Length > 45)
+				else if(value.Length < (int)SIZE.USER_ID_MIN || value.Length > (int)SIZE.USER_ID_MAX)
 				{
 					throw new ArgumentException("Invalid size : ID");
 				}
@@ -338,7 +338,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 				m_bInitialized = true;
 			}
 			
-			return (uint)0;
+			return 0;
 		}
 
 		public void Uninitialize()
@@ -821,10 +821,10 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 					
 						// 핸드세이킹 버전을 전송한다.
 						HelloPacket packet = new HelloPacket();
-						packet.m_ver1 = 1;
-						packet.m_ver2 = 4;
-						packet.m_ver3 = 1106;
-						packet.m_ver4 = 2801;
+						packet.m_ver1 = (ushort)VERSION.VER1;
+						packet.m_ver2 = (ushort)VERSION.VER2;
+						packet.m_ver3 = (ushort)VERSION.VER3;
+						packet.m_ver4 = (ushort)VERSION.VER4;
 						
 						errCode = SendSmartPacket(m_socket, packet);
 						

@@ -45,7 +45,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			UserRankingInfo info
 		)
 		{
-			return PrilevikProxyServer.Instance.UpdateRankingData(100010001, 0, info);
+			return PrilevikProxyServer.Instance.UpdateRankingData((uint)GAME_CODE.SECOND_WORLD_WAR, 0, info);
 		}
 	
 		public uint GetRankingInfo(
@@ -53,7 +53,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			ref UserRankingInfo[] 	infos
 		)
 		{
-			return PrilevikProxyServer.Instance.GetRankingInfo(100010001, 0, info, ref infos);
+			return PrilevikProxyServer.Instance.GetRankingInfo((uint)GAME_CODE.SECOND_WORLD_WAR, 0, info, ref infos);
 		}
 
 		public uint CreateUser(
@@ -76,7 +76,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			ref EventListInfo[] 	infos
 		)
 		{
-			return PrilevikProxyServer.Instance.GetEventInfo(100010001, 0, ref infos);
+			return PrilevikProxyServer.Instance.GetEventInfo((uint)GAME_CODE.SECOND_WORLD_WAR, 0, ref infos);
 		}
 		
 		public uint GetEventContent(
@@ -84,7 +84,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			ref string 	EContent
 		)
 		{
-			return PrilevikProxyServer.Instance.GetEventContent(100010001, Content_Idx, ref EContent);
+			return PrilevikProxyServer.Instance.GetEventContent((uint)GAME_CODE.SECOND_WORLD_WAR, Content_Idx, ref EContent);
 		}
 		
 		public uint GetSelvetroPonitList(
@@ -93,7 +93,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			ref SelvetroPointNode[] 	infos
 		)
 		{
-			return PrilevikProxyServer.Instance.GetSelvetroPointList(100010001, RankType, PageIndex, ref infos);
+			return PrilevikProxyServer.Instance.GetSelvetroPointList((uint)GAME_CODE.SECOND_WORLD_WAR, RankType, PageIndex, ref infos);
 		}
 
 	}

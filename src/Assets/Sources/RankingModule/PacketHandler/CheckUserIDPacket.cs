@@ -11,7 +11,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public CheckUserIDPacket() : base()
 		{
-			m_code = 8;
+			m_code = (uint)PACKET_CODE.CHECK_USER_ID_PACKET;
 		}
 		
 		public override void DoEncoding(ref OSmartStream stream)

@@ -12,7 +12,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public CreateUserPacket() : base()
 		{
-			m_code = 7;
+			m_code = (uint)PACKET_CODE.CREATE_USER_PACKET;
 		}
 		
 		public override void DoEncoding(ref OSmartStream stream)

@@ -9,7 +9,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public EContentReqPacket() : base()
 		{
-			m_code = 13;
+			m_code = (uint)PACKET_CODE.EVENTCONTENT_REQ_PACKET;
 		}
 
 		public override void DoEncoding(ref OSmartStream stream)

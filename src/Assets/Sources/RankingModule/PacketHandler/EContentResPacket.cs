@@ -10,7 +10,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public EContentResPacket() : base()
 		{
-			m_code = 14;
+			m_code = (uint)PACKET_CODE.EVENTCONTENT_RES_PACKET;
 		}
 
 		public override void DoEncoding(ref OSmartStream stream)

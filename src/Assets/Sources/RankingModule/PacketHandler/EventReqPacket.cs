@@ -9,7 +9,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public EventReqPacket() : base()
 		{
-			m_code = 9;
+			m_code = (uint)PACKET_CODE.EVENTINFO_REQ_PACKET;
 		}
 		
 		public override void DoEncoding(ref OSmartStream stream)

@@ -10,7 +10,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public EventResPacket() : base()
 		{
-			m_code = 10;
+			m_code = (uint)PACKET_CODE.EVENTINFO_RES_PACKET;
 		}
 		
 		public override void DoEncoding(ref OSmartStream stream)
@@ -49,8 +49,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 				m_infos[i].m_contents_index = stream.Decode4();
 			}
 	
-			bool bOk = stream.CheckSignature();
-			return bOk;
+			return stream.CheckSignature();
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 		
 		public HelloPacket() : base()
 		{
-			m_code = 1;
+			m_code = (uint)PACKET_CODE.HELLO_PACKET;
 		}
 
 		public override void DoEncoding(ref OSmartStream stream)

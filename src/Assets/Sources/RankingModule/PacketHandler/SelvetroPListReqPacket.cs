@@ -10,7 +10,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public SelvetroPListReqPacket() : base()
 		{
-			m_code = 11;
+			m_code = (uint)PACKET_CODE.CASSPOINTLIST_REQ_PACKET;
 		}
 
 		public override void DoEncoding(ref OSmartStream stream)

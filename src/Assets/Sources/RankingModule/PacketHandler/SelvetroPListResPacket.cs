@@ -10,7 +10,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		public SelvetroPListResPacket() : base()
 		{
-			m_code = 12;
+			m_code = (uint)PACKET_CODE.CASSPOINTLIST_RES_PACKET;
 		}
 		
 		public override void DoEncoding(ref OSmartStream stream)
@@ -55,8 +55,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 				m_infos[i].m_RefreshDate = stream.DecodeUnicodeToString();
 			}
 	
-			bool bOk = stream.CheckSignature();
-			return bOk;
+			return stream.CheckSignature();
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace BrateBex.Foundation.Network
 
 			for(uint i=0; i<numQuads; ++i)
 			{
-				random = (uint)(seed ^ m_randomVal[i & 0xf] ^ xorKey);
+				random = seed ^ m_randomVal[i & 0xf] ^ xorKey;
 
 				xorKey = (uint)(buffer[i*4] 
 						 + (buffer[i*4+1]<<8) 
@@ -53,7 +53,7 @@ namespace BrateBex.Foundation.Network
 
 			for(uint i=0; i<numQuads; ++i)
 			{
-				random = (uint)(seed ^ m_randomVal[i & 0xf] ^ xorKey);
+				random = seed ^ m_randomVal[i & 0xf] ^ xorKey;
 
 				cipher = (uint)(buffer[i*4] 
 						 + (buffer[i*4+1]<<8) 

@@ -92,7 +92,7 @@ namespace BrateBex.Foundation.Network
 			// header first byte must be magic number 
 			// if the value is changed, SmartStream is not usable
 			// must not insert random number into this byte
-			m_compBuf.Encode1(0x18);
+			m_compBuf.Encode1((byte)CONSTANT.SS_MAGIC_NUMBER);
 
 			// wholesize includes header(12) + packetsize.
 			// totalsize(3bytes) = 12 + packetsize.

@@ -112,9 +112,7 @@ namespace BrateBex.Foundation.Network
 						"Null product instance.  Unable to create necessary SmartPacket class." );
 				}
 
-				ISmartPacket packet = (ISmartPacket)obj;
-
-				return packet;
+				return (ISmartPacket)obj;
 			}
 			
 			return null;

@@ -87,7 +87,7 @@ namespace BrateBex.Foundation.Network
 			byte[] buffer = m_rawBuf.DecodeBuffer ((int)len);
 			
 			m_signature = m_signature<<9 ^ 0x1945FACE;
-			m_signature += (uint)len;
+			m_signature += len;
 			
 			return buffer;
 		}
@@ -96,7 +96,7 @@ namespace BrateBex.Foundation.Network
 		public bool SetBuffer(byte[] buffer, ref uint readed)
 		{
 			// 헤더 존재여부에 대한 첫 비트 점검, nm network 에서는 24 (0x18)
-			if (buffer[0] != 0x18)
+			if (buffer[0] != (byte)CONSTANT.SS_MAGIC_NUMBER)
 			{
 				readed = 0;
 				return false;
