@@ -302,8 +302,8 @@ public class Hitter1 : MonoBehaviour
         farrLPFZ[iMax - 1] = Input.acceleration.y;
         farrLPFY[iMax - 1] = Input.acceleration.x;
 
-        fSUMY /= (float)iMax;
-        fSUMZ /= (float)iMax;
+        fSUMY /= iMax;
+        fSUMZ /= iMax;
 
         prevSUMY = fSUMY;
         prevSUMZ = fSUMZ;
@@ -324,8 +324,8 @@ public class Hitter1 : MonoBehaviour
         farrLPFZ[iMax-1]=Input.acceleration.y;
         farrLPFY[iMax-1]=Input.acceleration.x;
 
-        fSUMY/=(float)iMax;
-        fSUMZ/=(float)iMax;
+        fSUMY/=iMax;
+        fSUMZ/=iMax;
 
         v3Temp.x=-(fSUMY-prevSUMY);
         v3Temp.z = (fSUMZ -prevSUMZ);
@@ -433,7 +433,7 @@ public class Hitter1 : MonoBehaviour
         {
             AnimationEvent v_Event = new AnimationEvent();
             v_Event.time = 1.0f + i_Event * 0.02f;
-            v_Event.functionName = "ANIEVENT1_Func";
+            v_Event.functionName = "ANIEVENT_EndOfStart_Func";
             animation["targetPos"].clip.AddEvent(v_Event); 
         } 
     }
@@ -450,7 +450,7 @@ public class Hitter1 : MonoBehaviour
         }
     }
 	
-	void ANIEVENT1_Func()
+	void ANIEVENT_EndOfStart_Func()
 	{
            if(bStartScene)
            {

@@ -256,9 +256,9 @@ public class BallComponent1 : MonoBehaviour {
 	}
     
 	
-	public void SetBallPositionToStart(Vector3 v3StarPos)
+	public void SetBallPositionToStart(Vector3 v3StartPos)
 	{
-		this.transform.position = v3StarPos;
+		this.transform.position = v3StartPos;
 		bPitched = false;
 	}
 	
@@ -1168,7 +1168,7 @@ public class BallComponent1 : MonoBehaviour {
 		{
 			Vector3 v3Temp = new Vector3(this.transform.position.x, 0.0f, this.transform.position.z);
 			iMeter = (int)Vector3.Distance(v3Temp, new Vector3(0,0,0));
-			m_GamPlayUIScript.SetM(iMeter);
+			m_GamPlayUIScript.SetMeter(iMeter);
 			
 			if(bShowScoreState == true && bBreakBall == false)
 			{

@@ -115,12 +115,12 @@ public class CameraAction : MonoBehaviour {
 		
 		Camera.main.transform.position = camPos[iCameraIndex].position;
 		m_fCamRotAngle = Time.deltaTime * -m_fCamMoveSpeed;
-		vRot = new Vector3(goBall.transform.position.x, goBall.transform.position.y, goBall.transform.position.z);
+		vRot = goBall.transform.position;
 	}
 	
-	bool bStarScene = true;
+	bool bStartScene = true;
 	public void OnStartScene() {
-		bStarScene = true;
+		bStartScene = true;
 	}
 	
 	public void OnEndScene() {
@@ -135,7 +135,7 @@ public class CameraAction : MonoBehaviour {
 		return m_CamState;
 	}
 
-	public void PlayStarScene() {
+	public void PlayStartScene() {
 		if (Time.time - fTempTime >= fStartScenePlayTime[iSceneIndex] && iSceneIndex==0) {
 			iSceneIndex = 1;
 			fTempTime = Time.time;
@@ -143,7 +143,7 @@ public class CameraAction : MonoBehaviour {
 			iSceneIndex = 2;
 			fTempTime = Time.time;
 		} else if (Time.time - fTempTime >= fStartScenePlayTime[iSceneIndex] - 0.008f && iSceneIndex == 2) {
-			bStarScene = false;
+			bStartScene = false;
 		}
 		
 		if (iSceneIndex == 0 || iSceneIndex == 1) {
@@ -195,8 +195,8 @@ public class CameraAction : MonoBehaviour {
 				PlayHomeRunSceneTypeOther();
 			}
 
-		} else if (bStarScene) {
-			PlayStarScene();
+		} else if (bStartScene) {
+			PlayStartScene();
 		} else if (bEndScene){
 			PlayEndScene();
 		} else {

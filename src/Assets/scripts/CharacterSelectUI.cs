@@ -315,8 +315,8 @@ public class CharacterSelectUI : MonoBehaviour
 		m_rcBackBT = new Rect(0.0f, 0.0f, 260.0f, 130.0f);
 		
 		// 화면 사이즈 구하기
-		m_vScreen.x = (float)Screen.width;
-		m_vScreen.y = (float)Screen.height;
+		m_vScreen.x = Screen.width;
+		m_vScreen.y = Screen.height;
 		
 		// 버튼들 편하게 위치 잡아주기 위해서 화면 사이즈 비율 구함
 		m_vScaleOffset.x = Screen.width / 960.0f;

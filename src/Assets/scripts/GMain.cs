@@ -316,7 +316,7 @@ public class GMain : MonoBehaviour
             PlayerPrefs.SetInt("Card" + i.ToString(), -1);
         }
 
-        for (int i = 0; i < (int)m_CharInfo.Length; ++i)
+        for (int i = 0; i < m_CharInfo.Length; ++i)
         {
             if (m_CharInfo[i].bHas == true)
                 PlayerPrefs.SetInt("Char" + i.ToString(), 1);
@@ -370,7 +370,7 @@ public class GMain : MonoBehaviour
         }
         
         int i2;
-        int iCharInfoLen = (int)m_CharInfo.Length;
+        int iCharInfoLen = m_CharInfo.Length;
         int iHordNum;
         for (i2 = 1; i2 < iCharInfoLen; ++i2)
         {
@@ -428,7 +428,7 @@ public class GMain : MonoBehaviour
             PlayerPrefs.SetInt("Card" + i.ToString(), -1);
         }
 
-        for (int i = 0; i < (int)m_CharInfo.Length; ++i)
+        for (int i = 0; i < m_CharInfo.Length; ++i)
         {
             if (i == 0)
                 PlayerPrefs.SetInt("Char" + i.ToString(), 1);

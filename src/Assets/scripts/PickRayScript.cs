@@ -31,9 +31,6 @@ public class PickRayScript : MonoBehaviour {
 	public Vector3 GetHorizonVec( float a_HValue )				//레이값을 입력받아서 레이 캐스트를 쏴준다. ( X값 적용 )
 	{
 		Vector3 vVector = Vector3.zero;
-		vVector.x = 0;
-		vVector.y = 0;
-		vVector.z = 0;
 
 		if( a_HValue < m_AddPosXX )
 		{
@@ -69,9 +66,6 @@ public class PickRayScript : MonoBehaviour {
 	{
 
 		Vector3 vVector = Vector3.zero;
-		vVector.x = 0;
-		vVector.y = 0;
-		vVector.z = 0;
 
 		if( a_VValue < m_AddPosYY )
 		{
@@ -90,7 +84,7 @@ public class PickRayScript : MonoBehaviour {
 
 		if( Physics.Raycast( vPos, vRay, out VhitInfo, float.PositiveInfinity, m_VlayerMask.value ) )
 		{ 
-			Vector3 VTo = new Vector3( m_RefVerticalObj.transform.position.x, m_RefVerticalObj.transform.position.y, m_RefVerticalObj.transform.position.z );
+			Vector3 VTo = m_RefVerticalObj.transform.position;
 
 			Vector3 vVerticalFrom = Vector3.Normalize( VTo - VhitInfo.point );		//### 충돌 지점에서 수직 오브젝트 위치쪽으로의 방향 벡터를 구해준다.
 

@@ -29,13 +29,13 @@ public class HREffectMain : MonoBehaviour {
 	
 	public void HREffectStart(Vector3 v3StartPos){
 		m_HREffectSC.InitHRSet();
-		m_HREffectClone.transform.position = new Vector3(v3StartPos.x, v3StartPos.y, v3StartPos.z);
+		m_HREffectClone.transform.position = v3StartPos;
 		m_HREffectClone.active = true;
 		m_AddHRTimerCount = 0;
 	}
-	public void HitEffectStart(Vector3 v3StarPos){
+	public void HitEffectStart(Vector3 v3StartPos){
 		m_HitEffectSC.InitHitSet();
-		m_HitEffectClone.transform.position = new Vector3(v3StarPos.x, v3StarPos.y, v3StarPos.z);
+		m_HitEffectClone.transform.position = v3StartPos;
 		m_HitEffectClone.active = true;
 		m_AddHitTimerCount = 0;
 	}

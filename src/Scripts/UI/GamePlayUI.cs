@@ -71,7 +71,7 @@ public class GamePlayUI : MonoBehaviour {
 	private int 		m_iScore;
 	private int 		m_iPoint;
 	private int 		m_iHR;
-	private int 		m_iM;
+	private int 		m_iMeter;
 	private int         m_iAdPoint ;
 	
 	private PlaySound	sndPlay;
@@ -167,7 +167,7 @@ public class GamePlayUI : MonoBehaviour {
 		}
 		m_iScore			= 0;
 		m_iHR				= 0;
-		m_iM				= 0;
+		m_iMeter				= 0;
 		
 		m_iPoint			= 0;
 		
@@ -185,7 +185,7 @@ public class GamePlayUI : MonoBehaviour {
 		
 		ballCom = GameObject.Find ("Ball01").GetComponent<BallComponent1>();
 	}
-	public void GetBallType(string strInputBallType){
+	public void SetBallType(string strInputBallType){
 		
 		if(strInputBallType == "FAST"){
 			iBallType = 0;	
@@ -203,7 +203,7 @@ public class GamePlayUI : MonoBehaviour {
 			iBallType = 4;	
 		}
 	}
-	public void GetBallSpeed(int iSpeed){
+	public void SetBallSpeed(int iSpeed){
 		m_iBallSpeed = iSpeed;	
 	}
 	void UpdateShowAdPopup()
@@ -504,7 +504,7 @@ public class GamePlayUI : MonoBehaviour {
 		GUI.Label(new Rect(-18, 15, 100, 50), m_iBest.ToString(), m_GameInfoTextStyle);
 		GUI.Label(new Rect(67, 15, 100, 50), m_iScore.ToString(), m_GameInfoTextStyle);
 		GUI.Label(new Rect(125, 15, 100, 50), m_iHR.ToString(), m_GameInfoTextStyle);
-		GUI.Label(new Rect(167, 15, 100, 50), m_iM.ToString(), m_GameInfoTextStyle);
+		GUI.Label(new Rect(167, 15, 100, 50), m_iMeter.ToString(), m_GameInfoTextStyle);
 		
 		m_iAdPoint			+= GMain.GetInstance().m_iAdViewPoint ;
 		GMain.GetInstance().m_iAdViewPoint	= 0 ;
@@ -568,8 +568,8 @@ public class GamePlayUI : MonoBehaviour {
 		m_iHR = iNum;
 	}
 	
-	public void SetM(int iNum){
-		m_iM = iNum;
+	public void SetMeter(int iNum){
+		m_iMeter = iNum;
 	}
 	
 } 

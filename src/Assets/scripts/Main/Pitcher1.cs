@@ -299,7 +299,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.2f ), Random.Range( 0.4f, 0.7f ), 17.0f ); 
 		int iSpeed = Random.Range( 30, 51 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.3f, 1.0f, 0 ) );
 		BaseballPhysics.SetBallName( "STRAIGHT" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -310,7 +310,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( 0.4f, 0.8f ), Random.Range( 0f, 0.3f ), 17f ); 
 		int iSpeed = Random.Range( 35, 47 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -1.5f, 1.5f, 0 ) );
 		BaseballPhysics.SetBallName( "CURVE" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -321,7 +321,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.2f ), Random.Range( 0.4f, 0.7f ), 17f ); 
 		int iSpeed = Random.Range( 35, 40 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.3f, 1.0f, 0 ) );
 		BaseballPhysics.SetBallName( "CHANGEUP" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -332,7 +332,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( 0.4f, 0.8f ), Random.Range( 0f, 0.3f ), 17f ); 
 		int iSpeed = Random.Range( 30, 51 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -1.5f, 1.5f, 0 ) );
 		BaseballPhysics.SetBallName( "SLIDER" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -343,7 +343,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.2f ), Random.Range( 0.8f, 1.1f ), 17.0f ); 
 		int iSpeed = Random.Range( 25, 40 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.2f, -0.5f, 0 ) );
 		BaseballPhysics.SetBallName( "SINKER" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -354,7 +354,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.2f ), Random.Range( 0.4f, 0.7f ), 17.0f ); 
 		int iSpeed = Random.Range( 40, 55 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 40 );
+		gPlayUI.SetBallSpeed( iSpeed + 40 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.3f, 1.0f, 0 ) );
 		BaseballPhysics.SetBallName( "SPECIAL_BREAK" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -366,7 +366,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.35f ), Random.Range( 0.2f, 0.8f ), 17.0f ); 
 		int iSpeed = Random.Range( 57, 65 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 40 );
+		gPlayUI.SetBallSpeed( iSpeed + 40 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.3f, 1.0f, 0 ) );
 		BaseballPhysics.SetBallName( "STRAIGHT" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -377,7 +377,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.35f ), Random.Range( 0.2f, 0.8f ), 17.0f ); 
 		int iSpeed = Random.Range( 45, 55 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 40 );
+		gPlayUI.SetBallSpeed( iSpeed + 40 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.3f, 1.0f, 0 ) );
 		BaseballPhysics.SetBallName( "STRAIGHT" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -389,7 +389,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( 0.4f, 0.8f ), Random.Range( 0f, 0.3f ), 17.0f ); 
 		int iSpeed = Random.Range( 40, 55 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -1.5f, 1.5f, 0 ) );
 		BaseballPhysics.SetBallName( "CURVE" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -400,7 +400,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.35f ), Random.Range( 0.2f, 0.8f ), 17.0f ); 
 		int iSpeed = Random.Range( 45, 55 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.3f, 1.0f, 0 ) );
 		BaseballPhysics.SetBallName( "STRAIGHT" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -411,7 +411,7 @@ public class Pitcher1 : MonoBehaviour {
 	{
 		Vector3 vBallStart = new Vector3( Random.Range( - 0.2f, 0.35f ), Random.Range( 0.65f, 1.3f ), 17.0f ); 
 		int iSpeed = Random.Range( 45, 55 ) + GetAddSpeed();
-		gPlayUI.GetBallSpeed( iSpeed + 60 );
+		gPlayUI.SetBallSpeed( iSpeed + 60 );
 		BaseballPhysics.SetDropVector( new Vector3 ( -0.2f, -0.5f, 0 ) );
 		BaseballPhysics.SetBallName( "SINKER" );
 		ballCom.SetBallSpeed( iSpeed );
@@ -448,7 +448,7 @@ public class Pitcher1 : MonoBehaviour {
 				case 0:
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL1_PITCH;
 					SetBallTypeSUPERBreakBall();
-					gPlayUI.GetBallType( "FAST" );
+					gPlayUI.SetBallType( "FAST" );
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texBreakBall;
@@ -458,7 +458,7 @@ public class Pitcher1 : MonoBehaviour {
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL2_PITCH;
 					SetBallTypeSUPERDaze();
 					ballCom.SetDazeBallChance( true );
-					gPlayUI.GetBallType( "FAST" );
+					gPlayUI.SetBallType( "FAST" );
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texDazeBall;
@@ -470,7 +470,7 @@ public class Pitcher1 : MonoBehaviour {
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL3_PITCH;
 					SetBallTypeSUPERSpeedBall();
 					ballCom.SetSpeedBallChance( true );
-					gPlayUI.GetBallType( "FAST" );
+					gPlayUI.SetBallType( "FAST" );
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texSpeedBall;
@@ -480,7 +480,7 @@ public class Pitcher1 : MonoBehaviour {
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL1_PITCH;
 					ballCom.SetLifeUpChance( true );
 					SetBallTypeSUPERLifeBall();
-					gPlayUI.GetBallType( "SINKER" );
+					gPlayUI.SetBallType( "SINKER" );
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texLifeBall;
@@ -490,7 +490,7 @@ public class Pitcher1 : MonoBehaviour {
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL2_PITCH;
 					ballCom.SetDoubleChance( true );
 					SetBallTypeSUPERCurve();
-					gPlayUI.GetBallType( "CURVE" );
+					gPlayUI.SetBallType( "CURVE" );
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texDoubleBall;			
@@ -499,7 +499,7 @@ public class Pitcher1 : MonoBehaviour {
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL2_PITCH;
 					ballCom.SetBatChance( true );
 					SetBallTypeSUPERStraight();
-					gPlayUI.GetBallType( "FAST" );
+					gPlayUI.SetBallType( "FAST" );
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texBatBall;
@@ -508,7 +508,7 @@ public class Pitcher1 : MonoBehaviour {
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL3_PITCH;
 					ballCom.SetSuitChance( true );
 					SetBallTypeSUPERStraight();
-					gPlayUI.GetBallType( "FAST" );
+					gPlayUI.SetBallType( "FAST" );
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texSuitBall;
@@ -523,7 +523,7 @@ public class Pitcher1 : MonoBehaviour {
 			if( iRate < 50 )
 			{
 				SetBallTypeStraight();
-				gPlayUI.GetBallType( "FAST" );
+				gPlayUI.SetBallType( "FAST" );
 			}
 			else
 			{
@@ -531,20 +531,20 @@ public class Pitcher1 : MonoBehaviour {
 				{
 				case	0:
 					SetBallTypeCurve();
-					gPlayUI.GetBallType( "CURVE" );
+					gPlayUI.SetBallType( "CURVE" );
 					break;
 				case	1:
 					SetBallTypeChangeUp();
-					gPlayUI.GetBallType( "CHANGEUP" ); 
+					gPlayUI.SetBallType( "CHANGEUP" ); 
 					break;
 				case	2:
 					SetBallTypeSlider();
-					gPlayUI.GetBallType( "SLIDER" );
+					gPlayUI.SetBallType( "SLIDER" );
 					break;
 				case	3:
 				default:
 					SetBallTypeSinker();
-					gPlayUI.GetBallType( "SINKER" );
+					gPlayUI.SetBallType( "SINKER" );
 					break;
 				}
 			}
