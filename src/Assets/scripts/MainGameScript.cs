@@ -27,7 +27,7 @@ public class MainGameScript : MonoBehaviour {
 	//バッターアニメーション関連
 	GameObject				m_BatterOBJ = null;
 	float					m_fAniPlayTime = 0.0f;
-	BATTER_STATE			m_batterState = 0;
+	BATTER_STATE			m_batterState = BATTER_STATE.BATTER_READY;
 	enum BATTER_STATE{
 		BATTER_READY,
 		BATTER_SWING,
