@@ -79,6 +79,7 @@ public class BattingRulesTests
 		Collision coll = new Collision() { relativeVelocity = new Vector3(0, 0, -10), contacts = new ContactPoint[1], collider = ball.AddComponent<Collider>() };
 		typeof(HorizontalityBatCS).GetMethod("OnCollisionEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bat, new object[] { coll });
 		Assert.Equal(new Vector3(0, 0, 100), ball.rigidbody.velocity);
+		Assert.Null(GameObject.Find("ContactObj").collider);
 	}
 
 	[Fact]
@@ -94,6 +95,23 @@ public class BattingRulesTests
 		effect.HitEffectSize(3);
 		effect.HitEffectStart(Vector3.zero);
 		Assert.Equal(new Vector3(3, 3, 0), GameObject.Find("Hit(Clone)").transform.localScale);
+	}
+
+	[Fact]
+	public void SettingsLeftByCancelOrByThePauseButtonLeaveTheVolumeAsItWas()
+	{
+		Game.Start();
+		Camera.main.GetComponent<MainMenuUI>().enabled = false;
+		new GameObject("Ball01");
+		Camera.main.gameObject.AddComponent<GamePlayUI>();
+		GMain main = GMain.GetInstance();
+		Game.Run("wait 0.1", "click 920 600", "click 480 320", "click 480 250");
+		Assert.Equal(5 / 17f, main.m_fFXSoundVOl);
+		Game.Run("click 600 390");
+		Assert.Equal(1f, main.m_fFXSoundVOl);
+
+		Game.Run("click 920 600", "click 480 320", "click 920 600", "click 480 250");
+		Assert.Equal(1f, main.m_fFXSoundVOl);
 	}
 
 	[Fact]

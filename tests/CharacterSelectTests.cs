@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,51 @@ public class CharacterSelectTests
 		Game.Run("click 790 260", "wait 3");
 		Assert.Equal("CharacterSelect", Game.Scene);
 		return GMain.GetInstance();
+	}
+
+	static int Stage()
+	{
+		CharacterSelectUI ui = GameObject.Find("Main Camera").GetComponent<CharacterSelectUI>();
+		return (int)typeof(CharacterSelectUI).GetField("m_iEventIndex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ui);
+	}
+
+	// Runs frames until the timed stage comes, then one frame takes this long.
+	static void SlowFrameIn(int iStage, float fSeconds)
+	{
+		for (int i = 0; i < 600 && (Game.Scene != "CharacterSelect" || Stage() != iStage); ++i) Game.Run("wait 0.01");
+		Time.time += fSeconds;
+	}
+
+	[Fact]
+	public void ASlowFrameEndsTheIntroAndTheSelectionAndTheLabelsSlideIn()
+	{
+		Game.Start();
+		Game.Run("click 790 260");
+		SlowFrameIn(2, 1.2f);
+		Game.Run("wait 3", "click 100 300");
+		SlowFrameIn(5, 0.6f);
+		HashSet<float> xs = new HashSet<float>();
+		for (int i = 0; i < 60; ++i)
+		{
+			Game.Run("wait 0.01");
+			GUI.Drawn d = GUI.drawn.Find(t => t.text == "UI/Common/Character_Text_speed");
+			if (d.text != null) xs.Add(d.rect.x);
+		}
+		Assert.InRange(xs.Count, 8, 12);
+		Game.Run("wait 3");
+		Assert.True(Stage() > 34);
+	}
+
+	[Fact]
+	public void ACardOnAStatAtItsMaximumLeavesItThereWhenTakenBack()
+	{
+		Game.Start();
+		File.WriteAllText(Game.Prefs, File.ReadAllText(Game.Prefs).Replace("Card0=-1", "Card0=4"));
+		Game.Restart();
+		GMain main = Enter();
+		main.GetCharInfo(0).iSpeed = 6;
+		Game.Run("click 100 300", "wait 5", "click 160 590", "wait 3", "click 450 200", "wait 1", "click 450 200", "wait 1", "click 160 590", "wait 1");
+		Assert.Equal(6, main.m_CharInfoInstance.iSpeed);
 	}
 
 	[Fact]

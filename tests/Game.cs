@@ -38,6 +38,16 @@ static class Game
 		return sw.ToString();
 	}
 
+	// A port that nothing listens on.
+	public static int FreePort()
+	{
+		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		return port;
+	}
+
 	public static string Scene { get { return Application.loadedLevelName; } }
 
 	public static bool Drew(string kind, string text)

@@ -67,6 +67,9 @@ public class MenuTests
 		Game.Start();
 		Game.Run("click 650 40", "wait 3");
 		Assert.True(Game.Drew("texture", "m_texPopup"));
+		Game.Run("drag 480 380 100 600", "drag 100 600 480 380", "wait 0.5");
+		Assert.False(Game.Drew("texture", "m_texOKbuttonOn"));
+		Assert.Equal("MyPage", Game.Scene);
 		Game.Run("click 480 380", "wait 0.5");
 		Assert.Equal("MainMenu", Game.Scene);
 
@@ -112,6 +115,17 @@ public class MenuTests
 		Assert.Equal("0", Game.Saved("Card0"));
 		Assert.Equal("1", Game.Saved("Card1"));
 		Assert.Equal("4", Game.Saved("Card2"));
+	}
+
+	[Fact]
+	public void StoppingTheSoundsStopsAndRemovesTheEffectPlayers()
+	{
+		Game.Start();
+		PlaySound snd = Camera.main.GetComponent<PlaySound>();
+		snd.PlayToSound(PlaySound.GAME_SND.SND_SWING);
+		Assert.NotNull(GameObject.Find("Sound Effect"));
+		snd.StopToSound();
+		Assert.Null(GameObject.Find("Sound Effect"));
 	}
 
 	[Fact]

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using BrateBex.Foundation.Network;
 using BrateBex.Ranking.Prilevik.CommGame2Prilevik;
 using Xunit;
@@ -87,15 +89,52 @@ public class RankingLibraryTests
 	[Fact]
 	public void WithNoServerACallFailsAfterTheTimeout()
 	{
-		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		int port = ((IPEndPoint)free.LocalEndpoint).Port;
-		free.Stop();
 		SecondWorldWar.Instance.Uninitialize();
-		SecondWorldWar.Instance.Initialize("127.0.0.1", port, 500);
+		SecondWorldWar.Instance.Initialize("127.0.0.1", Game.FreePort(), 500);
 		bool isExist = false;
 		Assert.Equal((uint)ERR_CODE.ERR_API_NETWORK_CONNECTION_FAILED, SecondWorldWar.Instance.CheckUserID(NewUser(), ref isExist));
 		System.Threading.Thread.Sleep(200);
+	}
+
+	// A server that answers every packet with a refused handshake.
+	static void Refuse(TcpListener listener)
+	{
+		try
+		{
+			while (true)
+			{
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					NetworkStream stream = client.GetStream();
+					byte[] header = new byte[4];
+					try
+					{
+						while (stream.Read(header, 0, 4) == 4)
+						{
+							stream.Read(new byte[(header[0] << 8) + header[1]], 0, (header[0] << 8) + header[1]);
+							HelloPacket hello = new HelloPacket() { m_resultCode = (uint)ERR_CODE.ERR_NOT_SUPPORTED };
+							hello.PrepareSendBuffer();
+							stream.Write(hello.EncodedBuffer.Buffer, 0, hello.EncodedBuffer.Size);
+						}
+					}
+					catch (IOException) {}
+				}
+			}
+		}
+		catch (SocketException) {}
+	}
+
+	[Fact]
+	public void ARefusedHandshakeIsRefusedAgainOnTheNextCall()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		new Thread(() => Refuse(listener)) { IsBackground = true }.Start();
+		SecondWorldWar.Instance.Uninitialize();
+		SecondWorldWar.Instance.Initialize("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 3000);
+		bool isExist = false;
+		Assert.Equal((uint)ERR_CODE.ERR_NOT_SUPPORTED, SecondWorldWar.Instance.CheckUserID(NewUser(), ref isExist));
+		Assert.Equal((uint)ERR_CODE.ERR_NOT_SUPPORTED, SecondWorldWar.Instance.CheckUserID(NewUser(), ref isExist));
 	}
 
 	[Fact]
@@ -112,5 +151,9 @@ public class RankingLibraryTests
 		Assert.True(decoded.DoDecoding(ref stream));
 		Assert.Equal("홈런", decoded.m_infos[0].m_event_title);
 		Assert.Equal(7u, decoded.m_infos[0].m_contents_index);
+
+		IOBuffer buf = IOBuffer.Alloc();
+		buf.Buffer = new byte[] { 1, 2 };
+		Assert.Throws<OverflowException>(() => buf.DecodeBuffer(4));
 	}
 }

@@ -125,5 +125,21 @@ public class ResultRankTests
 		Assert.NotEqual(y, GUI.drawn.Find(d => d.text == "UI/Common/scroll").rect.y);
 		Game.Run("click 100 60", "wait 1");
 		Assert.Equal("MainMenu", Game.Scene);
+
+		for (int i = 0; i < 10; ++i)
+			new WWW(Server + "insert.php?account=" + new WWW(Server + "account.php?name=" + NewName()).text + "&score=500&type=1");
+		Game.Start(Server);
+		Finish(1, 2);
+		Register(NewName());
+		Assert.Equal("UI/Common/Character_circle/rank_cha_light", GUI.drawn.Find(d => d.rect.x == 486 && d.rect.y == 814).text);
+	}
+
+	[Fact]
+	public void WithoutTheServerRankRaisesNoErrorAndGoesBack()
+	{
+		Game.Start("http://127.0.0.1:" + Game.FreePort() + "/sluger/");
+		Assert.DoesNotContain("Exception", Game.Output("click 300 40", "wait 1"));
+		Game.Run("click 100 60", "wait 1");
+		Assert.Equal("MainMenu", Game.Scene);
 	}
 }

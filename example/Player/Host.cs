@@ -76,6 +76,16 @@ public static class Host
 		return true;
 	}
 
+	// A typed line; one with a missing or bad argument is reported and the session goes on.
+	static bool Typed(string line)
+	{
+		try { return Run(line); }
+		catch (FormatException) {}
+		catch (IndexOutOfRangeException) {}
+		Console.WriteLine("bad arguments: " + line.Trim());
+		return true;
+	}
+
 	public static int Main(string[] args)
 	{
 		string strServer = null;
@@ -89,7 +99,7 @@ public static class Host
 		string line;
 		if (Console.IsInputRedirected)
 		{
-			while ((line = Console.ReadLine()) != null && Run(line)) {}
+			while ((line = Console.ReadLine()) != null && Typed(line)) {}
 			return 0;
 		}
 		// At a terminal the game also runs in real time between commands.
@@ -98,7 +108,7 @@ public static class Host
 		while (!lines.IsCompleted)
 		{
 			if (!lines.TryTake(out line, (int)(Time.step * 1000))) Engine.Frame();
-			else if (!Run(line)) break;
+			else if (!Typed(line)) break;
 		}
 		return 0;
 	}

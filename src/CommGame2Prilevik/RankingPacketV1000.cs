@@ -851,10 +851,19 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 				}
 				catch (SocketException)
 				{
+					client.Close();
 				}
 			}
 		
-			return m_socket;
+			PrilevikSocket socket = m_socket;
+			
+			if(errCode != 0 && m_socket != null)
+			{
+				m_socket.Close();
+				m_socket = null;
+			}
+			
+			return socket;
 		}
 		
 		private ERR_CODE OnRecvPacket(SmartPacket packet)
@@ -920,10 +929,13 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 			m_resultCode = (uint)errCode;
 			m_eventTimeout.Set();
 			
-			if(m_socket != null)
+			lock(m_lockSocket)
 			{
-				m_socket.Close();
-				m_socket = null;
+				if(m_socket != null)
+				{
+					m_socket.Close();
+					m_socket = null;
+				}
 			}
 		}
 	}

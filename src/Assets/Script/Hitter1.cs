@@ -276,7 +276,7 @@ public class Hitter1 : MonoBehaviour
 			if(!bSwing&&ballCom.BallState()==2)
 			{
                 Rect quitRect = new Rect(10, Screen.height - 50, 100, 40);
-                if (!quitRect.Contains(Input.GetTouch(0).position))
+                if (!quitRect.Contains(new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y)))
                 {
                     sndPlay.PlayToSound(PlaySound.GAME_SND.SND_SWING);
                     m_batterState = BATTER_STATE.BATTER_SWING; //begin Swing

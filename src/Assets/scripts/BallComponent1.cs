@@ -1128,7 +1128,7 @@ public class BallComponent1 : MonoBehaviour {
 							bSuitChance = true;
 						}
 					}
-					else if(iHomerunCount > 7)
+					else if(iHomerunCount >= 7)
 					{
 						if(Random.Range (0,99) == 0)
 						{

@@ -263,7 +263,7 @@ public class CameraAction : MonoBehaviour {
 		{
 			ballCom.DisableHRSceneCam();
 			bReleaseTrigger= false;
-			if (Random.Range(0,1) == 0) {
+			if (Random.Range(0,2) == 0) {
 				bTraceEnable = true;
 			} else {
 				bTraceEnable = false;
@@ -273,7 +273,7 @@ public class CameraAction : MonoBehaviour {
 		{
 			ballCom.DisableHRSceneCam();
 			bReleaseTrigger= false;
-			if (Random.Range(0,1) == 0) {
+			if (Random.Range(0,2) == 0) {
 				bTraceEnable = true;
 			} else {
 				bTraceEnable = false;
@@ -283,7 +283,7 @@ public class CameraAction : MonoBehaviour {
 		{
 			ballCom.DisableHRSceneCam();
 			bReleaseTrigger= false;
-			if (Random.Range(0,1) == 0) {
+			if (Random.Range(0,2) == 0) {
 				bTraceEnable = true;
 			} else {
 				bTraceEnable = false;
@@ -292,7 +292,7 @@ public class CameraAction : MonoBehaviour {
 		{
 			ballCom.DisableHRSceneCam();
 			bReleaseTrigger= false;
-			if (Random.Range(0,1) == 0) {
+			if (Random.Range(0,2) == 0) {
 				bTraceEnable = true;
 			} else {
 				bTraceEnable = false;

@@ -1670,7 +1670,7 @@ public class CharacterSelectUI : MonoBehaviour
 				}
 				
 				fPosX = 0.0f;
-				int iSpeedYellowCount = m_CharState.m_iYellowStarCount[0];
+				int iSpeedYellowCount = Mathf.Min(6, m_CharState.m_iYellowStarCount[0]);
 
 				for(int i = 0;i < iSpeedYellowCount;i++)
 				{
@@ -1690,7 +1690,7 @@ public class CharacterSelectUI : MonoBehaviour
 				}
 				
 				fPosX = 0.0f;
-				int iPowerYellowCount = m_CharState.m_iYellowStarCount[1];
+				int iPowerYellowCount = Mathf.Min(6, m_CharState.m_iYellowStarCount[1]);
 				
 				for(int i = 0;i < iPowerYellowCount;i++)
 				{
@@ -1709,7 +1709,7 @@ public class CharacterSelectUI : MonoBehaviour
 				}
 				
 				fPosX = 0.0f;
-				int iLuckyYellowCount = m_CharState.m_iYellowStarCount[2];
+				int iLuckyYellowCount = Mathf.Min(6, m_CharState.m_iYellowStarCount[2]);
 				
 				for(int i = 0;i < iLuckyYellowCount;i++)
 				{
@@ -1772,9 +1772,9 @@ public class CharacterSelectUI : MonoBehaviour
 		GMain.GetInstance().UsedCardDelete(m_iSelBattCard, m_iSelEquipCard);
 		GMain.GetInstance().SetNxtSceneName(GMain.SCENE_TYPE.SCENE_PLAYGAME);
 		
-		GMain.GetInstance().m_CharInfoInstance.Init(m_CharState.m_iYellowStarCount[0], 
-													m_CharState.m_iYellowStarCount[1],
-													m_CharState.m_iYellowStarCount[2]);
+		GMain.GetInstance().m_CharInfoInstance.Init(Mathf.Min(6, m_CharState.m_iYellowStarCount[0]), 
+													Mathf.Min(6, m_CharState.m_iYellowStarCount[1]),
+													Mathf.Min(6, m_CharState.m_iYellowStarCount[2]));
 		
 		Application.LoadLevel("Loading");
 	}
@@ -1878,7 +1878,7 @@ public class CharacterSelectUI : MonoBehaviour
 			{
 				m_bShowWhiteLemon = false;
 			}
-			else if(fTime < 1.15f)
+			else
 			{
 				m_iEventIndex++;
 				m_fLastTime = Time.time;
@@ -1959,7 +1959,7 @@ public class CharacterSelectUI : MonoBehaviour
 					m_fRedAlpha = 1.0f;
 				}
 			}
-			else if(fTime < 1.5f)
+			else
 			{
 				m_bShowWhiteRed = false;
 				
@@ -2075,7 +2075,7 @@ public class CharacterSelectUI : MonoBehaviour
 				m_bShowLight = false;
 				m_bShowRed = false;
 			}
-			else if(fTime < 3.0f)
+			else
 			{
 				m_fLastTime = Time.time;
 				m_iEventIndex++;
@@ -2182,7 +2182,7 @@ public class CharacterSelectUI : MonoBehaviour
 					m_fRedAlpha = 1.0f;
 				}
 			}
-			else if(fTime < 0.50f)
+			else
 			{
 				m_fLastTime = Time.time;
 				m_bShowWhiteRed = false;
@@ -2246,7 +2246,7 @@ public class CharacterSelectUI : MonoBehaviour
 			if (Time.time - m_fLastTime > 0.02f)
 			{
 				m_fLastTime = Time.time;
-				m_fSpeedImgPos += 30.0f * Time.time; 
+				m_fSpeedImgPos += 30.0f; 
 				
 				if(m_fSpeedImgPos > m_fSpeedImgWantPos)
 				{
@@ -2287,7 +2287,7 @@ public class CharacterSelectUI : MonoBehaviour
 			{
 				m_fLastTime = Time.time;
 				
-				m_fPowerImgPos += 30.0f * Time.time;
+				m_fPowerImgPos += 30.0f;
 				
 				if(m_fPowerImgPos > m_fPowerImgWantPos)
 				{
@@ -2328,7 +2328,7 @@ public class CharacterSelectUI : MonoBehaviour
 			{
 				m_fLastTime = Time.time;
 
-				m_fLuckyImgPos += 30.0f	* Time.time;
+				m_fLuckyImgPos += 30.0f;
 				
 				if(m_fLuckyImgPos > m_fLuckyImgWantPos)
 				{
@@ -2481,16 +2481,6 @@ public class CharacterSelectUI : MonoBehaviour
 						
 						// 텍스쳐 교체
 						m_CardLlist[m_iSelCard].texShow = m_CardLlist[m_iSelCard].texBack;
-						
-						// 한계 설정
-						if(m_CharState.m_iYellowStarCount[0] > 6)
-							m_CharState.m_iYellowStarCount[0] = 6;
-						
-						if(m_CharState.m_iYellowStarCount[1] > 6)
-							m_CharState.m_iYellowStarCount[1] = 6;
-						
-						if(m_CharState.m_iYellowStarCount[2] > 6)
-							m_CharState.m_iYellowStarCount[2] = 6;
 					}
 					else
 					{

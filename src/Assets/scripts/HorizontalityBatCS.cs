@@ -30,6 +30,7 @@ public class HorizontalityBatCS : MonoBehaviour {
 		obj.transform.eulerAngles = new Vector3 (0, 0, 0);
 		obj.renderer.material.color = new Color (1, 0, 0, 1);
 		obj.name = "ContactObj";
+		Destroy(obj.collider);
 
 		//..... Ray 표시 .....
 		m_StartPos = contact.point;

@@ -92,6 +92,7 @@ public class MainGameScript : MonoBehaviour {
 						a_ContactObj.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
 						a_ContactObj.renderer.material.color = new Color(1.0f, 0.0f, 0.0f, 1.0f);
 						a_ContactObj.name = "ContactObj";
+						Destroy(a_ContactObj.collider);
 
 						//Vec取得関連
 						float a_Difference2 = a_Difference - m_TuningHMin;

@@ -588,7 +588,7 @@ public class MainMenuUI : MonoBehaviour
     
     private void SettingButtonClick()
     {
-        GMain.GetInstance().SetNxtSceneName(GMain.SCENE_TYPE.SCENE_HELP);
+        GMain.GetInstance().SetNxtSceneName(GMain.SCENE_TYPE.SCENE_SETTING);
         Application.LoadLevel("Setting");
     }
     

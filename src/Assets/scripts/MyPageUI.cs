@@ -220,6 +220,7 @@ public class MyPageUI : MonoBehaviour {		//마이페이지 UI 스크립트
 					}
 				}
 				m_bBackBTClicked = false;
+				m_bOKBTClicked = false;
 				m_bScollDrag = false;
 				m_bIsScollBarDrag = false;
 			}

@@ -297,6 +297,11 @@ public class PlaySound : MonoBehaviour {
 
 	public void StopToSound()
 	{
+		foreach(GameObject temp in m_sndList)
+		{
+			temp.audio.Stop();
+			Destroy(temp);
+		}
 		m_sndList.Clear();
 	}
 

@@ -646,6 +646,8 @@ public class RankUI : MonoBehaviour {
 		string[] seperator =  { "\n" };
 		
 		string[] lines = webRequest.text.Split(seperator, System.StringSplitOptions.RemoveEmptyEntries);
+		if (lines.Length == 0)
+			yield break;
 		
 		int iCount = Mathf.Min(10, lines.Length - 1);
 
@@ -668,7 +670,7 @@ public class RankUI : MonoBehaviour {
 		string[] _parts2 = lines[iCount].Split(',');
 		int _rank = int.Parse(_parts2[1]);
 		int _userScore = int.Parse(_parts2[2]);
-		int _userType = int.Parse(_parts2[3]);
+		int _userType = Mathf.Max(1, int.Parse(_parts2[3])) - 1;
 		
 		m_UserInfo.Init(_userType, GMain.GetInstance().m_MyUserID, _userScore);	
 		m_iUserRank = _rank;

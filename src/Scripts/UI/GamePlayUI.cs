@@ -80,6 +80,8 @@ public class GamePlayUI : MonoBehaviour {
 	private int 		m_iFXSound;
 	private int 		m_iBGM;
 	private float 		m_fBeforeXPos;
+	private float 		m_fBeforeFXVol;
+	private float 		m_fBeforeBGMVol;
 	private GameObject	m_BGMObject;
 	
 	void Start () {
@@ -336,6 +338,11 @@ public class GamePlayUI : MonoBehaviour {
 				}
 				else if(m_bCancelClicked && m_rcCancel.Contains(vMousePos)){
 					sndPlay.PlayToSound(PlaySound.GAME_SND.SND_UI_MENU_DOWN);	
+					GMain.GetInstance().m_fFXSoundVOl	= m_fBeforeFXVol;
+					GMain.GetInstance().m_fBGMVol		= m_fBeforeBGMVol;
+					if (m_BGMObject != null){
+						m_BGMObject.audio.volume = m_fBeforeBGMVol;
+					}
 					m_bIsPuase			= false;
 					m_bShowSettingPopup	= false;
 					Time.timeScale = 1;
@@ -354,6 +361,8 @@ public class GamePlayUI : MonoBehaviour {
 				else if(m_bSettingClicked && m_rcSetting.Contains(vMousePos)){
 					sndPlay.PlayToSound(PlaySound.GAME_SND.SND_UI_MENU_DOWN);
 					m_bShowSettingPopup	= true;
+					m_fBeforeFXVol		= GMain.GetInstance().m_fFXSoundVOl;
+					m_fBeforeBGMVol		= GMain.GetInstance().m_fBGMVol;
 					m_iFXSound			= (int)(GMain.GetInstance().m_fFXSoundVOl * 17.0f);
 					m_iBGM				= (int)(GMain.GetInstance().m_fBGMVol * 17.0f);
 				}
@@ -426,6 +435,7 @@ public class GamePlayUI : MonoBehaviour {
 			}
 			else{
 				Time.timeScale = 1;
+				m_bShowSettingPopup = false;
 			}
 		}
 		

@@ -106,7 +106,7 @@ public class LoadingUI : MonoBehaviour
 		}
 		else if( GMain.GetInstance().GetNxtSceneName() == GMain.SCENE_TYPE.SCENE_RANK)
 		{
-			Application.LoadLevel ("Rank");
+			Application.LoadLevelAsync ("Rank");
 		}
 	}
 	

@@ -430,7 +430,7 @@ public class Pitcher1 : MonoBehaviour {
 		SetDazeBallRenderDisable();
 		
 		ballCom.SpecialBreakBallDisable();
-		goBall.renderer.material.color = new Color( 206, 206, 206, 255 );
+		goBall.renderer.material.color = new Color32( 206, 206, 206, 255 );
 		gameSND = PlaySound.GAME_SND.SND_BASIC_PITCH;
 		
 		int iSpecialCnt =  Random.Range( 1, 120 );
@@ -462,9 +462,9 @@ public class Pitcher1 : MonoBehaviour {
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texDazeBall;
-					goBall.renderer.material.color = new Color( 0, 116, 255, 255 );
-					goBall2.renderer.material.color = new Color( 0, 116, 255, 255 );
-					goBall3.renderer.material.color = new Color( 0, 116, 255, 255 );
+					goBall.renderer.material.color = new Color32( 0, 116, 255, 255 );
+					goBall2.renderer.material.color = new Color32( 0, 116, 255, 255 );
+					goBall3.renderer.material.color = new Color32( 0, 116, 255, 255 );
 					break;
 				case 2:
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL3_PITCH;
@@ -484,7 +484,7 @@ public class Pitcher1 : MonoBehaviour {
 					
 					goBallNotice.renderer.enabled = true;
 					goBallNotice.renderer.material.mainTexture = texLifeBall;
-					goBall.renderer.material.color = new Color( 0, 3, 255, 255 );
+					goBall.renderer.material.color = new Color32( 0, 3, 255, 255 );
 					break;
 				case 4:
 					gameSND = PlaySound.GAME_SND.SND_SPECIAL2_PITCH;

@@ -349,7 +349,7 @@ namespace BrateBex.Foundation.Network
 		
 		public byte[] DecodeBuffer(int size)
 		{
-			if( (Offset + size) > MAX_BUFFER_SIZE )
+			if( (Offset + size) > m_size )
 			{
 				throw new OverflowException("buffer overflow in DecodeBuffer(int)");
 			}
