@@ -106,12 +106,11 @@ public class RankingLibraryTests
 				using (TcpClient client = listener.AcceptTcpClient())
 				{
 					NetworkStream stream = client.GetStream();
-					byte[] header = new byte[4];
+					byte[] header;
 					try
 					{
-						while (stream.Read(header, 0, 4) == 4)
+						while ((header = RankingServer.ReadFully(stream, 4)) != null && RankingServer.ReadFully(stream, (header[0] << 8) + header[1]) != null)
 						{
-							stream.Read(new byte[(header[0] << 8) + header[1]], 0, (header[0] << 8) + header[1]);
 							HelloPacket hello = new HelloPacket() { m_resultCode = (uint)ERR_CODE.ERR_NOT_SUPPORTED };
 							hello.PrepareSendBuffer();
 							stream.Write(hello.EncodedBuffer.Buffer, 0, hello.EncodedBuffer.Size);

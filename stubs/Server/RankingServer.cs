@@ -50,7 +50,7 @@ public class RankingServer
 		catch (ObjectDisposedException) {}
 	}
 
-	static byte[] ReadFully(NetworkStream stream, int size)
+	public static byte[] ReadFully(NetworkStream stream, int size)
 	{
 		byte[] buf = new byte[size];
 		for (int got = 0; got < size; )
